@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace BusinessLogicLayer
+{
+    class TrendGraphFunctions
+    {
+        /// <summary>
+        /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. With fewer than two
+        /// distinct X values the divisor is zero and float division gives NaN or infinity.
+        /// </summary>
+        public Single[] CalculateOLS(List<PointF> points)
+        {
+            float sumX = 0;
+            float sumXSquared = 0;
+            float sumY = 0;
+            float sumXY = 0;
+            float yIntercept;
+            float slope;
+            for (int i = 0; i < points.Count; i++)
+            {
+                sumX += points[i].X;
+                sumXSquared += (float)Math.Pow(points[i].X, 2);
+                sumY += points[i].Y;
+                sumXY += points[i].X * points[i].Y;
+            }
+
+            yIntercept = (sumXSquared * sumY - sumXY * sumX) / (points.Count * sumXSquared - (float)Math.Pow(sumX, 2));
+            slope = (points.Count * sumXY - sumX * sumY) / (points.Count * sumXSquared - (float)Math.Pow(sumX, 2));
+
+            return new float[2] { yIntercept, slope };
+        }
+        /// <summary>
+        /// The change predicted over one X step, rounded to 2 places; e.g. points (0,1),(1,3) give
+        /// 2.
+        /// </summary>
+        public Single CalculateSlope(List<PointF> points)
+        {
+            float lastX = points.Max(p => p.X);
+            float nextIndex = lastX + 1;
+            float[] regressionParams = CalculateOLS(points);
+
+            float lastY = regressionParams[0] + regressionParams[1] * lastX;
+            float nextY = regressionParams[0] + regressionParams[1] * nextIndex;
+
+            return (float)Math.Round(nextY - lastY, 2);
+        }
+    }
+}
