@@ -76,15 +76,15 @@ namespace BusinessLogicLayer
                 for (int j = 0; j < ptArr.GetLength(1) - 1; j++)
                 {
                     int fi = i;
+                    // For negative azimuth the rows are taken from the opposite end, so rows
+                    // nearer the viewer are painted last and cover those behind.
+                    if (cs.Azimuth >= -180 && cs.Azimuth < 0)                        
+                        fi = ptArr.GetLength(0) - 2 - i;  //inverte o mapa                                          
 
-                    // Z is already transformed at this point, so the test compares a projected
-                    // depth and not the measured value.
-                    if (ptArr[i, j].Z >= -1)
+                    // Transform leaves Z unchanged, so the test compares the measured value of the
+                    // row being painted.
+                    if (ptArr[fi, j].Z >= -1)
                     {    //No pontos
-                        // For negative azimuth the rows are taken from the opposite end, so rows
-                        // nearer the viewer are painted last and cover those behind.
-                        if (cs.Azimuth >= -180 && cs.Azimuth < 0)                        
-                            fi = ptArr.GetLength(0) - 2 - i;  //inverte o mapa                                          
                         //Busca pontos mais proximos
                         Point3[] pta = new Point3[4];                                                                       
                         pta[0] = ptArrOriginal[fi, j];
