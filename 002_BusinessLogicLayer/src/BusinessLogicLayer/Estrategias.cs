@@ -45,10 +45,11 @@ namespace BusinessLogicLayer
         /// </summary>
         public byte Screening2Z(byte paciente_viu, TMatExame[] matExame, int idPto)
         {
-            // With LimQuad on, the point runs a full threshold instead of the screening rule.
+            // With LimQuad on, the point runs a full threshold instead of the screening rule, and
+            // FullThreshold's result tells whether it is finished.
             if (Dados.LimQuad)
             {
-                FullThreshold(paciente_viu, matExame, idPto);
+                return FullThreshold(paciente_viu, matExame, idPto);
             }
             else
             {
@@ -455,9 +456,20 @@ namespace BusinessLogicLayer
                                 matExame[idPto].Atenuacao = (int)Math.Round((double)((matExame[idPto].UltAtenNaoVista + matExame[idPto].UltAtenVista) / 2));
                                 c = 1;
                             }
+                            else if (matExame[idPto].UltAtenVista >= 40)
+                            {
+                                // Seen at the 40 dB maximum: there is no higher level, so the point
+                                // finishes at 40.
+                                matExame[idPto].Status = '=';
+                                matExame[idPto].Atenuacao = 40;
+                                c = 1;
+                            }
                             else
                             {
                                 matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
+                                if (matExame[idPto].Atenuacao >= 40)
+                                    matExame[idPto].Atenuacao = 40;
+
                                 matExame[idPto].Status = '-';
                                 c = 0;
                             }
@@ -614,6 +626,14 @@ namespace BusinessLogicLayer
                                     matExame[idPto].Status = '-';
                                     c = 0;
                                 }
+                            }
+                            else if (matExame[idPto].UltAtenVista >= 40)
+                            {
+                                // The early stop: seen at the 40 dB maximum, the point finishes
+                                // averaged against the unseen bracket.
+                                matExame[idPto].Status = '=';
+                                matExame[idPto].Atenuacao = (matExame[idPto].UltAtenNaoVista + matExame[idPto].UltAtenVista) / 2;
+                                c = 1;
                             }
                             else
                             {

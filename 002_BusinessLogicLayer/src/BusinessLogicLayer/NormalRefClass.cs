@@ -161,6 +161,15 @@ namespace BusinessLogicLayer
         /// <returns></returns>
         public short[] ReduzBase24(short[] vetor)
         {
+            return ReduzBase24(vetor, Dados.DadosExame.Olho == (int)OlhoPaciente.Esquerdo);
+        }
+
+        /// <summary>
+        /// The one copy of the 24-2 reduction, shared with Funcoes.eliminaPontos, which names the
+        /// eye by its label.
+        /// </summary>
+        internal static short[] ReduzBase24(short[] vetor, bool olhoEsquerdo)
+        {
             
                 // Drops 22 corner and edge positions, so a 76-point vector becomes 54. The two eye
                 // lists differ only in the rows starting at 28 and 38: the left eye loses the last
@@ -171,7 +180,7 @@ namespace BusinessLogicLayer
                 // Works on a copy, so the caller's array is never changed.
                 Array.Copy(vetor, vetorAux, tam);
 
-                if (Dados.DadosExame.Olho == (int)OlhoPaciente.Esquerdo)
+                if (olhoEsquerdo)
                     positionsDelete = new List<int> { 0, 1, 2, 3, 4, 9, 10, 17, 18, 27, 37, 47, 48, 57, 58, 65, 66, 71, 72, 73, 74, 75 };
                 else
                     positionsDelete = new List<int> { 0, 1, 2, 3, 4, 9, 10, 17, 18, 27, 28, 38, 48, 57, 58, 65, 66, 71, 72, 73, 74, 75 };
@@ -291,6 +300,8 @@ namespace BusinessLogicLayer
                     vetorSubstract[j] = (short)(vetorSubstract[j] - setimoP);
             }
 
+            // GHT_laudo reads the pattern deviation from GHT.desvioPadrao, next to GHT.GH.
+            GHT.desvioPadrao = vetorSubstract;
             return vetorSubstract;
         }
         
