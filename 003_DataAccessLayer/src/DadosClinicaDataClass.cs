@@ -115,7 +115,7 @@ namespace DataAccessLayer
         {
             // Dados Classe
             DataClassesEvsaliaDataContext dc = new DataClassesEvsaliaDataContext();
-            var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.TELEFONE;
+            var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.ENDERECO;
             var clinicaNome = query.ToList();
             return clinicaNome;
         }

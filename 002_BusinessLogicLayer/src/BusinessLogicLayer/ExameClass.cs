@@ -368,7 +368,7 @@ namespace BusinessLogicLayer
 
         public string ESelectMD()
         {
-            string md = DExame.ESelectFlutuacao();
+            string md = DExame.ESelectMD().ToString();
             return md;
         }
 
