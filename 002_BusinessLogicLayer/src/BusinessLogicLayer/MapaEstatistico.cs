@@ -33,7 +33,7 @@ namespace BusinessLogicLayer
             // Files 1 to 4 are the symbols for the 5%, 2%, 1% and 0.5% bands, in that order. The
             // legend relies on the same order.
             for (int i = 1; i < 5; i++)
-                listaBmp.Add(new Bitmap(@"Imagens\BitmapsEstatisticos\" + i.ToString() + ".bmp"));
+                listaBmp.Add(new Bitmap(Path.Combine("Imagens", "BitmapsEstatisticos", i.ToString() + ".bmp")));
 
             int counter = 0;
             // counter advances only for non-null cells, in the same row-major order used by
@@ -127,7 +127,7 @@ namespace BusinessLogicLayer
 
             for (int i = 0; i < 4; i++)
             {
-                Bitmap bmp = new Bitmap(@"Imagens\BitmapsEstatisticos\" + (i + 1).ToString() + ".bmp");
+                Bitmap bmp = new Bitmap(Path.Combine("Imagens", "BitmapsEstatisticos", (i + 1).ToString() + ".bmp"));
                 // Each row is 1.5 row heights apart. This must stay in step with the text offsets
                 // 0, 1.5, 3 and 4.5 used below.
                 gLegenda.DrawImage(bmp, new Rectangle(new Point(0, (int)(i * tamanhoY * 1.5)), new Size(tamanhoY / 2, tamanhoY - 3)));
@@ -208,8 +208,8 @@ namespace BusinessLogicLayer
                 int cont = 0;
                 int[] indicesDeAreasNulas;
 
-                // Positions outside the 30-2 field. They differ between eyes because the blind
-                // spot falls on opposite sides.
+                // Positions of the 30-2 layout outside the 24-2 field. They differ between eyes
+                // because the two sides of the field swap with the eye.
                 if (this.dadosExame.Programa == 1)
                      indicesDeAreasNulas = this.dadosExame.Olho == 1 ? new int[]{ 0,1,2,3,4,9,10,17,18,27,37,47,48,57,58,65,66,71,72,73,74,75}
                                                                      : new int[]{ 0,1,2,3,4,9,10,17,18,27,28,38,48,57,58,65,66,71,72,73,74,75};
@@ -247,7 +247,7 @@ namespace BusinessLogicLayer
                     int[] menor1 = basemenor1pp.ToArray();
                     int[] menorPP5 = basemenorpp5.ToArray();
 
-                    if (indicesDeAreasNulas == null) // programa = 24-2
+                    if (indicesDeAreasNulas == null) // programa = 30-2
                     {
                         indicesEstatisticos.Add(new int[] { menor5[i], menor2[i],
                                                             menor1[i], menorPP5[i] });
@@ -267,10 +267,12 @@ namespace BusinessLogicLayer
                     }
                     cont++;
                 }
-                GHT.baseEstatistica50Porcento = basemenor5pp.ToArray();
-                GHT.baseEstatistica20Porcento = basemenor2pp.ToArray();
-                GHT.baseEstatistica10Porcento = basemenor1pp.ToArray();
-                GHT.baseEstatistica05Porcento = basemenorpp5.ToArray();
+                // The loop appended the kept values after the 76 read from the file: only those
+                // are published, one per drawn point.
+                GHT.baseEstatistica50Porcento = basemenor5pp.Skip(76).ToArray();
+                GHT.baseEstatistica20Porcento = basemenor2pp.Skip(76).ToArray();
+                GHT.baseEstatistica10Porcento = basemenor1pp.Skip(76).ToArray();
+                GHT.baseEstatistica05Porcento = basemenorpp5.Skip(76).ToArray();
             }
         }
 

@@ -29,7 +29,7 @@ namespace BusinessLogicLayer
             // Index 0 holds 1.bmp, the band at or below 0, and index 9 holds 10.bmp, the 41 - 50
             // band.
             for (int i = 1; i < 11; i++)
-                Texturas.Add(new TextureBrush(new Bitmap("Imagens\\Bitmaps\\" + i.ToString() + ".bmp"), WrapMode.Tile));
+                Texturas.Add(new TextureBrush(new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", i.ToString() + ".bmp")), WrapMode.Tile));
 
             for (var y = 0; y < MatrizInterpolada.GetLength(1); y++)
             {
@@ -78,7 +78,7 @@ namespace BusinessLogicLayer
             {
                 // Swatch i uses texture (i + 1).bmp, the same file as Texturas[i] in DesenharMapa,
                 // so the legend matches the map.
-                graphLegenda.FillRectangle(new TextureBrush(new Bitmap("Imagens\\Bitmaps\\" + (i + 1).ToString() + ".bmp")), new Rectangle(
+                graphLegenda.FillRectangle(new TextureBrush(new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", (i + 1).ToString() + ".bmp"))), new Rectangle(
                          new Point(0, (9 - i) * linespacing),
                          new Size(width, linespacing)));
 

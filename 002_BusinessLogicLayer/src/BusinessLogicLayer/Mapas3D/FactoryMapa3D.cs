@@ -76,11 +76,34 @@ namespace BusinessLogicLayer.Mapas3D
         /// </summary>
         private void VerificarNulos()
         {
+            int[] matNull = IndicesNulos(Dados.DadosExame.Programa, Dados.DadosExame.Olho);
+
+            int j = 0;
+            for (int i=0;i<100;i++)
+            {
+                // The point list must contain at least as many entries as non-skipped cells, or
+                // indexing throws.
+                if (!matNull.Contains(i))
+                {
+                    values[i] = Convert.ToInt16(Dados.listPontosExame[j].Split(',')[0]);
+                    j++;
+                }
+                else
+                    values[i] = -100;
+            }
+        }
+
+        /// <summary>
+        /// Grid cells (y * 10 + x) of the program and eye that hold no test point. The one copy of
+        /// these tables, shared with Mapa2d.
+        /// </summary>
+        internal static int[] IndicesNulos(int programa, byte olho)
+        {
             //Verificar qual forma do grafo 3D
             int[] matNull = new int[1];
             // For any other program no cell is skipped, so all 100 cells are read from the point
             // list.
-            switch (Dados.DadosExame.Programa)
+            switch (programa)
             {
                 case 0:
                     matNull = new int[24] 
@@ -92,7 +115,7 @@ namespace BusinessLogicLayer.Mapas3D
                 case 1:
                     // For program 1 the unused cells depend on the eye; any other eye value leaves
                     // the one-element array holding 0.
-                    if (Dados.DadosExame.Olho == 1)
+                    if (olho == 1)
                         matNull = new int[46] 
                                 { 0,1,2,3,4,5,6,
                                   7,8,9,10,11,12,17,
@@ -101,7 +124,7 @@ namespace BusinessLogicLayer.Mapas3D
                                   78,79,80,81,82,87,88,
                                   89,90,91,92,93,94,95,
                                   96,97,98,99};
-                    else if (Dados.DadosExame.Olho == 0)
+                    else if (olho == 0)
                         matNull = new int[46]
                                 { 0,1,2,3,4,5,6,
                                   7,8,9,10,11,12,17,
@@ -119,20 +142,7 @@ namespace BusinessLogicLayer.Mapas3D
                                  92,93,96,97,98,99 };
                     break;
             }
-
-            int j = 0;
-            for (int i=0;i<100;i++)
-            {
-                // The point list must contain at least as many entries as non-skipped cells, or
-                // indexing throws.
-                if (!matNull.Contains(i))
-                {
-                    values[i] = Convert.ToInt16(Dados.listPontosExame[j].Split(',')[0]);
-                    j++;
-                }
-                else
-                    values[i] = -100;
-            }
+            return matNull;
         }
 
         /// <summary>
