@@ -9,7 +9,7 @@ namespace BusinessLogicLayer
         /// <summary>
         /// Shared default path for the overloads without a path argument.
         /// </summary>
-        public static string PathFile { get; set; }
+        public static string PathFile { get; set; } = UBIniSettings.path;
 
         ///<summary>
         /// Método busca os parâmetros dentro dos arquivos de log e ini

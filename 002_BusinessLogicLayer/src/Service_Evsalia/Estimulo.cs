@@ -48,11 +48,11 @@ namespace Service_Evsalia
         private static Estagios estagiosVerde;
         private static Estagios estagiosVermelho;
         private static int tempoExposicaoEstimulo = 200;
+        private static int tempoRespostaMin = 1000;
+        private static int tempoRespostaMax = 2000;
         private static int tempoEsperaResposta = tempoRespostaMax;
         private static uint mudancaEstagio = 22;
         private static List<int> temposRepostasVistas = new List<int>();
-        private static int tempoRespostaMin = 1000;
-        private static int tempoRespostaMax = 2000;
         private const int AJUSTE_TEMPO = 5;
 
         public static double Atenuacao {

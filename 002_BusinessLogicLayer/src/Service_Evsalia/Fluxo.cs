@@ -277,8 +277,8 @@ namespace Service_Evsalia
         }
         private static void FiltrarResposta(byte[] resposta)
         {
-            // Byte 1 holds the reply type. Only the listed types count as answers to an async
-            // command.
+            // Byte 1 holds the reply type. Only the listed types (P, p, H, N, V, f, b, ?) count as
+            // answers to an async command.
             switch (resposta[1])
             {
                 case 0x50://'P':
@@ -333,6 +333,11 @@ namespace Service_Evsalia
                     break;
 
                 case 0x62://'b':
+                    indiceRecebido++;
+                    haDados = true;
+                    break;
+
+                case 0x3F://'?':
                     indiceRecebido++;
                     haDados = true;
                     break;
