@@ -9,27 +9,29 @@ namespace BusinessLogicLayer
     class TrendGraphFunctions
     {
         /// <summary>
-        /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. With fewer than two
-        /// distinct X values the divisor is zero and float division gives NaN or infinity.
+        /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. The sums are doubles:
+        /// with X in years, float sums lose the divisor (2015-2017 gave a slope of 1.5 for 2). With
+        /// fewer than two distinct X values the divisor is zero and the division gives NaN or
+        /// infinity.
         /// </summary>
         public Single[] CalculateOLS(List<PointF> points)
         {
-            float sumX = 0;
-            float sumXSquared = 0;
-            float sumY = 0;
-            float sumXY = 0;
+            double sumX = 0;
+            double sumXSquared = 0;
+            double sumY = 0;
+            double sumXY = 0;
             float yIntercept;
             float slope;
             for (int i = 0; i < points.Count; i++)
             {
                 sumX += points[i].X;
-                sumXSquared += (float)Math.Pow(points[i].X, 2);
+                sumXSquared += Math.Pow(points[i].X, 2);
                 sumY += points[i].Y;
-                sumXY += points[i].X * points[i].Y;
+                sumXY += (double)points[i].X * points[i].Y;
             }
 
-            yIntercept = (sumXSquared * sumY - sumXY * sumX) / (points.Count * sumXSquared - (float)Math.Pow(sumX, 2));
-            slope = (points.Count * sumXY - sumX * sumY) / (points.Count * sumXSquared - (float)Math.Pow(sumX, 2));
+            yIntercept = (float)((sumXSquared * sumY - sumXY * sumX) / (points.Count * sumXSquared - Math.Pow(sumX, 2)));
+            slope = (float)((points.Count * sumXY - sumX * sumY) / (points.Count * sumXSquared - Math.Pow(sumX, 2)));
 
             return new float[2] { yIntercept, slope };
         }
