@@ -150,7 +150,7 @@ namespace DataAccessLayer
             insertString("Estourou tempo limite [Sistema de Projeção]", "Estourou tempo limite [Sistema de Projeção]", "Burst Timeout [Projection System]", "Ha tardado tiempo de espera [Sistema de Proyección]");
             // The leading newline is part of the key. Callers pass the text with the newline
             // included, so that it can be joined directly after another message.
-            insertString("\nVerifique os cabos e se o dispositivo está conectado", "\nVerifique os cabos e se o dispositivo está conectado", "\nVerifique los cables y si el dispositivo está conectado", "\nCheck the cables and the device is connected");
+            insertString("\nVerifique os cabos e se o dispositivo está conectado", "\nVerifique os cabos e se o dispositivo está conectado", "\nCheck the cables and the device is connected", "\nVerifique los cables y si el dispositivo está conectado");
             insertString("Erro ao posicionar [Sistema de Projeção]", "Erro ao posicionar [Sistema de Projeção]", "Error when positioning [Projection System]", "Error al colocar [Sistema de proyección]");
             insertString("Acuidade inválida", "Acuidade inválida", "Invalid acuity", "Acuidad no válida");
             insertString("O valor de acuidade não pode ser vazio.", "O valor de acuidade não pode ser vazio.", "The acuity value can not be empty.", "El valor de la acuidad no puede ser vacío.");

@@ -42,10 +42,19 @@ namespace Evsalia.Tests
             return quadros;
         }
 
-        // H1: bip, firmware, gravar e ler o número de série
+        // H1: conexão, bip, firmware, gravar e ler o número de série
         [Fact]
-        public async Task BipaLeFirmwareEGravaSerie()
+        public async Task ConectaBipaLeFirmwareEGravaSerie()
         {
+            SpinWait.SpinUntil(() => Fluxo.listaComandoEnviar.Count == 0, 2000);
+            Fluxo.DispositivoDesconectado(Controlador);
+            bool? conexaoNoEvento = null;
+            EventNull guardar = () => conexaoNoEvento = Fluxo.Conexao;
+            Fluxo.Conectou += guardar;
+            Fluxo.DispositivoConectado(Controlador);
+            Fluxo.Conectou -= guardar;
+            Assert.True(conexaoNoEvento);
+            SpinWait.SpinUntil(() => Fluxo.thread == null, 1000);
             await Hardware.Bipar(75);
             Assert.Equal("1.0.2.0", await Hardware.LerFirmware(dict));
             Assert.Equal("1.0.2.0", Hardware.VersaoFirmware);
@@ -83,11 +92,14 @@ namespace Evsalia.Tests
             Assert.Equal("Central", Fixacao.FixacaoAtual);
         }
 
-        // H3: cor, tamanho, atenuação do estímulo e PWM lido do aparelho
+        // H3: cor, tamanho, atenuação do estímulo e PWM lido do arquivo e do aparelho
         [Fact]
         public async Task EstimuloCorTamanhoAtenuacaoEPWM()
         {
             Estimulo.LerEstagiosIni();
+            // Sem ninguém ouvindo os eventos de PWM
+            Estimulo.LerPWMIniEstimulo();
+            Assert.Equal(300, Estimulo.PWMServoEstimuloVerde);
             var quadros = await Quadros(() =>
             {
                 Estimulo.CorBranca();
@@ -107,7 +119,13 @@ namespace Evsalia.Tests
         {
             await SistemaProjecao.PosicionaCentro(dict);
             Assert.Equal("(+0300, +0300)", SistemaProjecao.PosicaoAtual.ToString());
-            Assert.Equal(2, await SistemaProjecao.TestaEstimuloRCFix(new Coordenada(10, -20), 10, dict));
+            int tempoPressionou = 0;
+            EventInt guardar = t => tempoPressionou = t;
+            Fluxo.JoystickPress += guardar;
+            int resposta = await SistemaProjecao.TestaEstimuloRCFix(new Coordenada(10, -20), 10, dict);
+            Fluxo.JoystickPress -= guardar;
+            Assert.Equal(2, resposta);
+            Assert.Equal(450, tempoPressionou);
             Assert.Equal("(+0310, +0280)", SistemaProjecao.PosicaoAtual.ToString());
             Assert.Equal(450, Estimulo.UltimoTempoRespostaVista);
         }

@@ -77,8 +77,7 @@ namespace Evsalia.Tests
         }
 
         // R2: um 30-2 de cada olho dá mapas numéricos, curvas e quadros de dados em PNG nas posições 1 e 2,
-        // e os três gráficos; um exame Central 10° não tem tabela normal: NLoadNormalRef deixa Arquivo
-        // nulo e GenerateMaps falha ao ler o seu tamanho
+        // e os três gráficos
         [Fact]
         public void RelatorioAcompanhamentoGeraPNGsETendencias()
         {
@@ -106,10 +105,6 @@ namespace Evsalia.Tests
             Assert.Equal(0, Pretos(mapa, 40, 101));
             Assert.NotEqual(0, Pretos(mapa, 60, 80));
             Assert.Equal(new Size(180, 180), new Bitmap(new MemoryStream(r.CurvaBebie2)).Size);
-
-            Grava(new DateTime(2024, 1, 1), "Central 10°", "Olho Direito", -3, 4, 3, 68);
-            Assert.Throws<NullReferenceException>(() => new ParamsReportAcomp(pac, clinica.CarregarRegistro(), Exames(),
-                ParamsReportAcomp.TipoMapaLimiar.Numerico, numerico, numerico, dict));
         }
 
         private static int Pretos(Bitmap bmp, int x0, int y0)

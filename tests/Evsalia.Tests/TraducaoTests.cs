@@ -14,6 +14,8 @@ namespace Evsalia.Tests
             Assert.Equal("Ojo Derecho", dict.getTranslation("Español", "Right Eye"));
             Assert.True(dict.compareAtEveryLanguage("Ojo Derecho", "Olho Direito"));
             Assert.False(dict.compareAtEveryLanguage("Left Eye", "Olho Direito"));
+            Assert.Equal("\nCheck the cables and the device is connected", dict.getTranslation("\nVerifique os cabos e se o dispositivo está conectado"));
+            Assert.Equal("\nVerifique los cables y si el dispositivo está conectado", dict.getTranslation("Español", "\nVerifique os cabos e se o dispositivo está conectado"));
         }
     }
 }

@@ -27,7 +27,15 @@ namespace BakcupRestoreTool
             {
                 var pathdest = folder.SelectedPath;
                 var backuprestore = new BackupRestore();
-                backuprestore.Backup(pathdest);
+                try
+                {
+                    backuprestore.Backup(pathdest);
+                    MessageBox.Show("Backup realizado em " + pathdest, "Aviso", MessageBoxButton.OK, MessageBoxImage.Information);
+                }
+                catch (Exception error)
+                {
+                    MessageBox.Show("Erro ao fazer o backup.\nDetalhes:\n" + error.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
         }
         private void buttonRestore_Click(object sender, RoutedEventArgs e)
@@ -38,7 +46,15 @@ namespace BakcupRestoreTool
             {
                 var pathdest = folder.SelectedPath;
                 var backuprestore = new BackupRestore();
-                backuprestore.Restore(pathdest);
+                try
+                {
+                    backuprestore.Restore(pathdest);
+                    MessageBox.Show("Banco de dados restaurado de " + pathdest, "Aviso", MessageBoxButton.OK, MessageBoxImage.Information);
+                }
+                catch (Exception error)
+                {
+                    MessageBox.Show("Erro ao restaurar o banco de dados.\nDetalhes:\n" + error.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
         }
         /// <summary>

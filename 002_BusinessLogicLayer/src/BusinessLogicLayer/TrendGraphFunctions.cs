@@ -9,9 +9,8 @@ namespace BusinessLogicLayer
     class TrendGraphFunctions
     {
         /// <summary>
-        /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. The sums are doubles:
-        /// with X in years, float sums lose the divisor (2015-2017 gave a slope of 1.5 for 2). With
-        /// fewer than two distinct X values the divisor is zero and the division gives NaN or
+        /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. The sums are doubles,
+        /// because X is in years. With fewer than two distinct X values the divisor is zero and the division gives NaN or
         /// infinity.
         /// </summary>
         public Single[] CalculateOLS(List<PointF> points)

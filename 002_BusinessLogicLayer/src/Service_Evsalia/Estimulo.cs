@@ -783,18 +783,16 @@ namespace Service_Evsalia
             pwmVerde = Convert.ToInt32(Parametros.SearchValue("PWM_Cor_Verde"));
             pwmVermelho = Convert.ToInt32(Parametros.SearchValue("PWM_Cor_Vermelho"));
 
-            // These events are raised directly without a null check, so this method throws if any
-            // event has no subscriber.
-            OnAlterouPWMTamI(pwmtamI);
-            OnAlterouPWMTamII(pwmtamII);
-            OnAlterouPWMTamIII(pwmtamIII);
-            OnAlterouPWMTamIV(pwmtamIV);
-            OnAlterouPWMTamV(pwmtamV);
+            AlterouPWMTI(pwmtamI);
+            AlterouPWMTII(pwmtamII);
+            AlterouPWMTIII(pwmtamIII);
+            AlterouPWMTIV(pwmtamIV);
+            AlterouPWMTV(pwmtamV);
 
-            OnAlterouPWMAzul(pwmAzul);
-            OnAlterouPWMBranco(pwmBranco);
-            OnAlterouPWMVerde(pwmVerde);
-            OnAlterouPWMVermelho(pwmVermelho);
+            AlterouPWMAzul(pwmAzul);
+            AlterouPWMBranco(pwmBranco);
+            AlterouPWMVerde(pwmVerde);
+            AlterouPWMVermelho(pwmVermelho);
         }
 
         /// <summary>

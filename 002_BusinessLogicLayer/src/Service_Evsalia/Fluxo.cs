@@ -230,13 +230,13 @@ namespace Service_Evsalia
             // Reacts only to this vendor and product ID pair. Other HID devices are ignored.
             if (BelbelixHID.GetVendorID(handle) == 0x1781 && BelbelixHID.GetProductID(handle) == 0x7D0)
             {
-                OnConectou();
                 controlador = handle;
                 thread = new Thread(Enviar);
                 thread.Start();
                 BelbelixHID.SetReadNotify(controlador, true);
                 conectado = true;
                 modoOffline = false;
+                OnConectou();
             }
         }
 
@@ -302,6 +302,7 @@ namespace Service_Evsalia
                             int tempoResposta = Convert.ToInt16(resp[1].Substring(2, 4));
                             Estimulo.UltimoTempoRespostaVista = tempoResposta;
                             Estimulo.CalcularTempoEspera();
+                            OnPressionou(tempoResposta);
                             break;
                     }
                     respostaJoystick = true;
