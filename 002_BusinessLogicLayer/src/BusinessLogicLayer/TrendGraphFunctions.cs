@@ -10,8 +10,8 @@ namespace BusinessLogicLayer
     {
         /// <summary>
         /// Ordinary least squares fit y = a + b x; returns {intercept, slope}. The sums are doubles,
-        /// because X is in years. With fewer than two distinct X values the divisor is zero and the division gives NaN or
-        /// infinity.
+        /// because X is in years. With fewer than two distinct X values the divisor is zero and the
+        /// division gives NaN or infinity.
         /// </summary>
         public Single[] CalculateOLS(List<PointF> points)
         {
