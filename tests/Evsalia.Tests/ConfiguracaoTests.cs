@@ -23,6 +23,12 @@ namespace Evsalia.Tests
                 Assert.Equal(150, ub.IGetStimulusTime());
             }
             finally { File.WriteAllText(Parametros.PathFile, original); }
+
+            // Uma linha só com a chave dá valor vazio
+            string soChave = Path.GetTempFileName();
+            File.WriteAllText(soChave, "Database\n");
+            Assert.Equal("", Parametros.SearchValue("Database", soChave));
+            File.Delete(soChave);
         }
     }
 }

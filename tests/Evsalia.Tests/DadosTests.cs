@@ -40,7 +40,7 @@ namespace Evsalia.Tests
             Assert.DoesNotContain(id, medico.MSelectIDField());
         }
 
-        // D1, D2: a validação recusa nome ou CRM vazio do médico e nome vazio do paciente
+        // D1, D2: a validação recusa nome ou CRM vazio do médico, nome vazio e idade não numérica do paciente
         [Fact]
         public void ValidacaoRecusaCamposVazios()
         {
@@ -53,6 +53,7 @@ namespace Evsalia.Tests
             var paciente = new PacienteClass();
             Assert.True(paciente.ValidadeAllData("10", "Maria", "12345678901", "01/01/1970", "54", dict));
             Assert.False(paciente.ValidadeAllData("10", "", "12345678901", "01/01/1970", "54", dict));
+            Assert.False(paciente.ValidadeAllData("10", "Maria", "12345678901", "01/01/1970", "cinco", dict));
         }
 
         // D2: cadastrar, procurar por nome e por ficha, editar e excluir um paciente

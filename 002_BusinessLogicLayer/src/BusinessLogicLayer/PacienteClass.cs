@@ -52,8 +52,7 @@ namespace BusinessLogicLayer
         public bool ValidadeAllData(string numficha, string nome, string cpf, string dataNascimento, string idade, EvsaliaDictionary dictionary)
         {
             // All four checks run before the results are combined, so NumFicha and Idade are set
-            // even when another field fails. A non-numeric or out-of-range age makes this throw
-            // rather than return false.
+            // even when another field fails.
             bool _retorno = false;
             bool vnumFicha = PValidadeNumFicha(numficha);
             bool vNome = PValidadeNome(nome);
@@ -186,10 +185,17 @@ namespace BusinessLogicLayer
         {
             bool _resultado = false;
 
-            // Convert.ToInt16 throws FormatException for non-numeric text and OverflowException
-            // outside the short range, so this method never returns false. Null gives an age of 0.
-            Idade = Convert.ToInt16(idade);
-            _resultado = true;
+            // Non-numeric text and values outside the short range give false, as in
+            // PValidateIDMedico. Null gives an age of 0.
+            try
+            {
+                Idade = Convert.ToInt16(idade);
+                _resultado = true;
+            }
+            catch (Exception)
+            {
+                _resultado = false;
+            }
 
             return _resultado;
         }

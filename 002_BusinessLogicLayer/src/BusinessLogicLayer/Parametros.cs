@@ -24,32 +24,32 @@ namespace BusinessLogicLayer
             string SearchValue = null;
             bool found = false;
 
-            StreamReader sr = new StreamReader(path);
-
-            while ((str = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(path))
             {
-                // Trimming first means indented comment lines still begin with "#" and are
-                // skipped.
-                str = str.Trim();
-
-                // The first non-comment line containing the tag ends the search, so later
-                // duplicates are ignored.
-                if (str.Contains(data) && !str.StartsWith("#"))
+                while ((str = sr.ReadLine()) != null)
                 {
-                    found = true;
-                    // Drops the tag's length plus one separator character, counted from the line
-                    // start. For tag "Video Resolution:" (17 chars) and line "Video Resolution:
-                    // 1920x1080", the cut is 18 chars, leaving "1920x1080".
-                    SearchValue = str.Remove(0, data.Length + 1).Trim();
+                    // Trimming first means indented comment lines still begin with "#" and are
+                    // skipped.
+                    str = str.Trim();
+
+                    // The first non-comment line containing the tag ends the search, so later
+                    // duplicates are ignored.
+                    if (str.Contains(data) && !str.StartsWith("#"))
+                    {
+                        found = true;
+                        // Drops the tag's length plus one separator character, counted from the line
+                        // start. For tag "Video Resolution:" (17 chars) and line "Video Resolution:
+                        // 1920x1080", the cut is 18 chars, leaving "1920x1080". A line holding only
+                        // the tag gives "".
+                        SearchValue = str.Remove(0, Math.Min(data.Length + 1, str.Length)).Trim();
+                    }
+                    else
+                        found = false;
+
+                    if (found)
+                        break;
                 }
-                else
-                    found = false;
-
-                if (found)
-                    break;
             }
-
-            sr.Close();
 
             // Null when no line matches; an empty file gives null too.
             return SearchValue;
@@ -71,28 +71,27 @@ namespace BusinessLogicLayer
 
             try
             {
-                StreamReader sr = new StreamReader(PathFile);
-
-                while ((str = sr.ReadLine()) != null)
+                using (StreamReader sr = new StreamReader(PathFile))
                 {
-                    for (int i = 0; i < data.Length; i++)
+                    while ((str = sr.ReadLine()) != null)
                     {
-                        if (str.Contains(data) && !str.StartsWith("#"))
+                        for (int i = 0; i < data.Length; i++)
                         {
-                            found = true;
-                            // The value is not trimmed here, so surrounding spaces stay in the
-                            // result.
-                            SearchValue = str.Remove(0, data.Length + 1);
+                            if (str.Contains(data) && !str.StartsWith("#"))
+                            {
+                                found = true;
+                                // The value is not trimmed here, so surrounding spaces stay in the
+                                // result. A line holding only the tag gives "".
+                                SearchValue = str.Remove(0, Math.Min(data.Length + 1, str.Length));
+                            }
+                            else
+                                found = false;
                         }
-                        else
-                            found = false;
+
+                        if (found)
+                            break;
                     }
-
-                    if (found)
-                        break;
                 }
-
-                sr.Close();
 
                 return SearchValue;
             }
