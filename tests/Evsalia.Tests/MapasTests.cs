@@ -49,6 +49,17 @@ namespace Evsalia.Tests
             Assert.Equal(1, Pretos(leg, 8, 6));
         }
 
+        // M1b: imagem mais larga que alta (400 x 100), exame todo a 0 dB (cinza preto, textura 1.bmp preta):
+        // a célula da coluna 9, linha 4, chega à borda direita
+        [Fact]
+        public void MapasEmImagemNaoQuadradaCobremALargura()
+        {
+            var limiares = Enumerable.Repeat("0,0,0", 76).ToList();
+            var tamanho = new Size(400, 100);
+            Assert.Equal(Cor(0, 0, 0), new MapaCinza(tamanho, Exame30, limiares).DesenharMapa().GetPixel(398, 45).ToArgb());
+            Assert.Equal(Cor(0, 0, 0), new MapaPontos(tamanho, Exame30, limiares).DesenharMapa().GetPixel(398, 45).ToArgb());
+        }
+
         private static int Cor(int r, int g, int b) { return Color.FromArgb(r, g, b).ToArgb(); }
 
         private static int Pretos(Bitmap bmp, int x0, int y0)

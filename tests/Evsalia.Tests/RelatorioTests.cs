@@ -41,8 +41,9 @@ namespace Evsalia.Tests
             return new ExameClass().ESelectExameByIDPaciente(idPaciente).Select(e => new ExameDataClass().ESelectByIDExame(e.ID)).ToList();
         }
 
-        // R1: três exames em anos e meses que caem a 240 px um do outro; MD, PSD e CPSD em linha reta,
-        // então a reta de tendência (vermelha) passa no meio entre dois pontos; o MD cai 2 dB por ano
+        // R1: três exames em anos e meses que caem a 240 px (16 meses) um do outro; MD, PSD e CPSD em
+        // linha reta, então a reta de tendência (vermelha) passa no meio entre dois pontos; cada valor
+        // muda 2 dB a cada 16 meses, 1,5 dB por ano
         [Fact]
         public void TendenciasDesenhamARetaVermelha()
         {
@@ -53,21 +54,30 @@ namespace Evsalia.Tests
 
             // x = 40 + 180 por ano + 15 por mês; MD: y = 30 + 7 (5 - MD); PSD e CPSD: y = 30 + 10,5 valor
             var md = (Bitmap)new TrendMD(caixa, Exames(), dict).AddGraph();
+            var psd = (Bitmap)new TrendPSD(caixa, Exames(), dict).AddGraph();
+            var cpsd = (Bitmap)new TrendCPSD(caixa, Exames(), dict).AddGraph();
             Assert.True(Vermelho(md, 160, 86));
-            Assert.True(Vermelho(new TrendPSD(caixa, Exames(), dict).AddGraph(), 160, 61.5f));
-            Assert.True(Vermelho(new TrendCPSD(caixa, Exames(), dict).AddGraph(), 400, 82.5f));
+            Assert.True(Vermelho(psd, 160, 61.5f));
+            Assert.True(Vermelho(cpsd, 400, 82.5f));
 
-            // a legenda da inclinação, no canto inferior esquerdo, é "Progressão: -2/ano"
+            // a legenda da inclinação, no canto inferior esquerdo, concorda com a reta: -1,5/ano no MD, 1,5/ano no PSD e CPSD
+            Legenda(md, "Progressão: " + (-1.5f) + "/ano", Brushes.Red);
+            Legenda(psd, "Progressão: " + 1.5f + "/ano", Brushes.Blue);
+            Legenda(cpsd, "Progressão: " + 1.5f + "/ano", Brushes.Blue);
+        }
+
+        private static void Legenda(Bitmap grafico, string texto, Brush cor)
+        {
             var esperado = new Bitmap(600, 300);
             using (var g = Graphics.FromImage(esperado))
             {
                 var fonte = new Font("Arial", 9, FontStyle.Bold);
                 g.Clear(Color.White);
-                g.DrawString("Progressão: -2/ano", fonte, Brushes.Red, 5, 300 - g.MeasureString("Progressão: 00:0/ano", fonte).Height);
+                g.DrawString(texto, fonte, cor, 5, 300 - g.MeasureString("Progressão: 00:0/ano", fonte).Height);
             }
             for (int x = 0; x < 250; x++)
                 for (int y = 280; y < 300; y++)
-                    Assert.Equal(esperado.GetPixel(x, y), md.GetPixel(x, y));
+                    Assert.Equal(esperado.GetPixel(x, y), grafico.GetPixel(x, y));
         }
 
         private static bool Vermelho(Image imagem, int x, float y)

@@ -109,6 +109,8 @@ namespace BusinessLogicLayer
                         }
                     }
                 }
+            clinhas.Dispose();
+            Br1.Dispose();
         }
 
         /// <summary>
@@ -149,7 +151,7 @@ namespace BusinessLogicLayer
             {
                 Color color;
                 color = AddColor(cs, pta[i], zmin, zmax);
-                Br1 = new SolidBrush(color);
+                SolidBrush BrFaixa = new SolidBrush(color);
                 // Higher Z maps to a smaller y, so 0 sits at the bottom of the bar and 40 at the
                 // top.
                 float yt = y + height - (pta[i].Z - zmin) * height / (zmax - zmin);
@@ -158,7 +160,8 @@ namespace BusinessLogicLayer
                 pfa[1] = new PointF(x + width, ybot);
                 pfa[2] = new PointF(x + width, yt);
                 pfa[3] = new PointF(x, yt);
-                g.FillPolygon(Br1, pfa);
+                g.FillPolygon(BrFaixa, pfa);
+                BrFaixa.Dispose();
             }
             g.DrawRectangle(Pw1, x, y, width, height);
             float tickWidth = 0.1f * width;
@@ -169,10 +172,12 @@ namespace BusinessLogicLayer
                 float yTemp = y + height - (i - zmin) * height / (zmax - zmin);
                 g.DrawLine(Pw1, x, yTemp, x + tickWidth, yTemp);
                 g.DrawLine(Pw1, x + width, yTemp, x + width - tickWidth, yTemp);
-                // The brush left from the last band is reused, so the labels take the colour of
-                // the top band.
+                // Labels are drawn in the chart's tick colour.
                 g.DrawString(Math.Round(i, 2).ToString(), cs.TickFont, Br1, new PointF(x + width + 5, yTemp - size.Height / 2), format1);
             }                        
+            Pw1.Dispose();
+            Br1.Dispose();
+            format1.Dispose();
             g.Dispose();
             return picBar;
         }
@@ -199,7 +204,7 @@ namespace BusinessLogicLayer
         /// </summary>
         private void Interp(Size sizePictureBox, Graphics g, ChartStyle cs, Matrix3 m, Point3[] pta, float zmin, float zmax, int flag)
         {
-            SolidBrush Br1 = new SolidBrush(Color.Black);
+            SolidBrush Br1;
             PointF[] pfa = new PointF[4];            
             int n = NumberInterp;
             Point3[,] ptaa = new Point3[n + 1, n + 1];

@@ -29,7 +29,7 @@ namespace BusinessLogicLayer
              {
                 for (var x = 0; x < MatrizInterpolada.GetLength(0); x++)
                  {
-                     // Cells at or below -10, or at 50 and above, match no band and stay white.
+                     // Cells at or below -10, or at 51 and above, match no band and stay white.
                      Brush cell = Brushes.White;
                      // Bands are half-open and checked in ascending order, so each upper bound is
                      // exclusive: 5.9 falls in "1 - 5" and 6 falls in "6 - 10".
@@ -43,7 +43,7 @@ namespace BusinessLogicLayer
                      else if (MatrizInterpolada[x, y].Limiar < 31) cell = new SolidBrush(Color.FromArgb(255, 168, 168, 168));
                      else if (MatrizInterpolada[x, y].Limiar < 36) cell = new SolidBrush(Color.FromArgb(255, 196, 196, 196));
                      else if (MatrizInterpolada[x, y].Limiar < 41) cell = new SolidBrush(Color.FromArgb(255, 224, 224, 224));
-                     else if (MatrizInterpolada[x, y].Limiar < 50) cell = new SolidBrush(Color.FromArgb(255, 255, 255, 255));
+                     else if (MatrizInterpolada[x, y].Limiar < 51) cell = new SolidBrush(Color.FromArgb(255, 252, 252, 252));
 
                      // Each cell is one pixel larger than its share of the image, so
                      // integer-division rounding leaves no white gaps between neighbours. Example:
@@ -52,8 +52,9 @@ namespace BusinessLogicLayer
                      graph.FillRectangle(cell, new Rectangle(
                                          new Point(x * TamanhoImagem.Width / MatrizInterpolada.GetLength(0),
                                                  y * TamanhoImagem.Height / MatrizInterpolada.GetLength(1)),
-                                         new Size( TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1,
+                                         new Size( TamanhoImagem.Width / MatrizInterpolada.GetLength(0) + 1,
                                                  TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1)));
+                     if (cell != Brushes.White) cell.Dispose();
                  }
              }
 
@@ -82,7 +83,8 @@ namespace BusinessLogicLayer
             {
                     // Swatch i uses grey i*28, the same steps as the map. Example: i = 3 gives 84,
                     // the "11 - 15" band.
-                    graphLegenda.FillRectangle(new SolidBrush(Color.FromArgb(i * 28, i * 28, i * 28)), new Rectangle(
+                    using (SolidBrush pincel = new SolidBrush(Color.FromArgb(i * 28, i * 28, i * 28)))
+                        graphLegenda.FillRectangle(pincel, new Rectangle(
                              new Point(0, (9 - i) * linespacing),
                              new Size(width, linespacing)));
 
@@ -93,17 +95,19 @@ namespace BusinessLogicLayer
 
             // Labels sit a third of a row below each swatch top, in the same order as the
             // swatches, bottom to top; the font size scales with the legend width.
-            graphLegenda.DrawString("   0   ", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
-            graphLegenda.DrawString(" 1 -  5", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
-            graphLegenda.DrawString(" 6 - 10", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
-            graphLegenda.DrawString("11 - 15", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
-            graphLegenda.DrawString("16 - 20", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
-            graphLegenda.DrawString("21 - 25", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
-            graphLegenda.DrawString("26 - 30", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
-            graphLegenda.DrawString("31 - 35", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
-            graphLegenda.DrawString("36 - 40", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing + linespacing / 3));
-            graphLegenda.DrawString("41 - 50", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing / 3));
+            Font fonte = new Font("Arial", tamanhoLegenda.Width / 9);
+            graphLegenda.DrawString("   0   ", fonte, Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
+            graphLegenda.DrawString(" 1 -  5", fonte, Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
+            graphLegenda.DrawString(" 6 - 10", fonte, Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
+            graphLegenda.DrawString("11 - 15", fonte, Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
+            graphLegenda.DrawString("16 - 20", fonte, Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
+            graphLegenda.DrawString("21 - 25", fonte, Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
+            graphLegenda.DrawString("26 - 30", fonte, Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
+            graphLegenda.DrawString("31 - 35", fonte, Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
+            graphLegenda.DrawString("36 - 40", fonte, Brushes.Black, new PointF(width + 2, linespacing + linespacing / 3));
+            graphLegenda.DrawString("41 - 50", fonte, Brushes.Black, new PointF(width + 2, linespacing / 3));
 
+            fonte.Dispose();
             graphLegenda.Dispose();
 
             return imgLegenda;

@@ -26,7 +26,7 @@ namespace BusinessLogicLayer
                 {
                     Brush cell = Brushes.White;
                     // Values at or below -90 are painted black. Values from -89 to 0 share the
-                    // dark-blue lowest band, and values of 50 and above stay white.
+                    // dark-blue lowest band, and values of 51 and above stay white.
                     if (MatrizInterpolada[x, y].Limiar <= -90)          cell = Brushes.Black;
                     else if (MatrizInterpolada[x, y].Limiar <= 0)       cell = new SolidBrush(Color.FromArgb(0xff, 0x00, 0x00, 0x9b));
                     else if (MatrizInterpolada[x, y].Limiar < 6)        cell = new SolidBrush(Color.FromArgb(0xff, 0x00, 0x55, 0xcc));
@@ -37,15 +37,16 @@ namespace BusinessLogicLayer
                     else if (MatrizInterpolada[x, y].Limiar < 31)       cell = new SolidBrush(Color.FromArgb(0xff, 0x96, 0xca, 0x1c));                    
                     else if (MatrizInterpolada[x, y].Limiar < 36)       cell = new SolidBrush(Color.FromArgb(0xff, 0xfc, 0xdb, 0x00));
                     else if (MatrizInterpolada[x, y].Limiar < 41)       cell = new SolidBrush(Color.FromArgb(0xff, 0xe9, 0x81, 0x1a));
-                    else if (MatrizInterpolada[x, y].Limiar < 50)       cell = new SolidBrush(Color.FromArgb(0xff, 0xff, 0x00, 0x00));
+                    else if (MatrizInterpolada[x, y].Limiar < 51)       cell = new SolidBrush(Color.FromArgb(0xff, 0xff, 0x00, 0x00));
 
-                     // Cell width and height are both taken from the image height over the row
-                     // count, so the cells come out square.
+                     // Cell width is taken from the image width over the column count and cell
+                     // height from the image height over the row count.
                      graph.FillRectangle(cell, new Rectangle(
-                                         new Point(x * TamanhoImagem.Width / MatrizInterpolada.GetLength(1),
+                                         new Point(x * TamanhoImagem.Width / MatrizInterpolada.GetLength(0),
                                                  y * TamanhoImagem.Height / MatrizInterpolada.GetLength(1)),
-                                         new Size(TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1,
+                                         new Size(TamanhoImagem.Width / MatrizInterpolada.GetLength(0) + 1,
                                                  TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1)));
+                     if (cell != Brushes.White && cell != Brushes.Black) cell.Dispose();
                 }
             }
 
@@ -111,17 +112,19 @@ namespace BusinessLogicLayer
                 new Size(width, linespacing)));
 
             // Each label row matches the swatch drawn at the same multiple of linespacing above.
-            graphLegenda.DrawString("   0   ", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
-            graphLegenda.DrawString(" 1 -  5", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
-            graphLegenda.DrawString(" 6 - 10", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
-            graphLegenda.DrawString("11 - 15", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
-            graphLegenda.DrawString("16 - 20", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
-            graphLegenda.DrawString("21 - 25", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
-            graphLegenda.DrawString("26 - 30", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
-            graphLegenda.DrawString("31 - 35", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
-            graphLegenda.DrawString("36 - 40", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing  + linespacing / 3));
-            graphLegenda.DrawString("41 - 50", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing / 3));
+            Font fonte = new Font("Arial", tamanhoLegenda.Width / 9);
+            graphLegenda.DrawString("   0   ", fonte, Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
+            graphLegenda.DrawString(" 1 -  5", fonte, Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
+            graphLegenda.DrawString(" 6 - 10", fonte, Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
+            graphLegenda.DrawString("11 - 15", fonte, Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
+            graphLegenda.DrawString("16 - 20", fonte, Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
+            graphLegenda.DrawString("21 - 25", fonte, Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
+            graphLegenda.DrawString("26 - 30", fonte, Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
+            graphLegenda.DrawString("31 - 35", fonte, Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
+            graphLegenda.DrawString("36 - 40", fonte, Brushes.Black, new PointF(width + 2, linespacing  + linespacing / 3));
+            graphLegenda.DrawString("41 - 50", fonte, Brushes.Black, new PointF(width + 2, linespacing / 3));
 
+            fonte.Dispose();
             graphLegenda.Dispose();
 
             return imgLegenda;

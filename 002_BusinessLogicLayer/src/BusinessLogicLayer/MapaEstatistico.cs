@@ -46,7 +46,7 @@ namespace BusinessLogicLayer
                     if (MatrizOriginal[x, y].IsNull == false)
                     {
                         Point ponto = new Point();
-                        ponto.X = x * (TamanhoImagem.Width / MatrizOriginal.GetLength(1));
+                        ponto.X = x * (TamanhoImagem.Width / MatrizOriginal.GetLength(0));
                         ponto.Y = y * (TamanhoImagem.Height / MatrizOriginal.GetLength(1));
 
                         Size tamanho = new Size((TamanhoImagem.Width / MatrizOriginal.GetLength(0) / 4) * 2,
@@ -104,11 +104,15 @@ namespace BusinessLogicLayer
                             GHT.probabilidadeGHT[counter] = 0.005f;
                         }
 
-                        bmpDesenhoGraphics.DrawImage(printBmp, new Rectangle(ponto.X + (TamanhoImagem.Width / MatrizOriginal.GetLength(1) / 4), ponto.Y + (TamanhoImagem.Width / MatrizOriginal.GetLength(1) / 4), tamanho.Width, tamanho.Height));
+                        bmpDesenhoGraphics.DrawImage(printBmp, new Rectangle(ponto.X + (TamanhoImagem.Width / MatrizOriginal.GetLength(0) / 4), ponto.Y + (TamanhoImagem.Height / MatrizOriginal.GetLength(1) / 4), tamanho.Width, tamanho.Height));
+                        if (!listaBmp.Contains(printBmp)) printBmp.Dispose();
                         counter++;
                     }
                 }
             }
+
+            foreach (Bitmap simbolo in listaBmp)
+                simbolo.Dispose();
 
             DesenharEixos(ref bmpDesenho);
             bmpDesenhoGraphics.Dispose();
@@ -131,12 +135,15 @@ namespace BusinessLogicLayer
                 // Each row is 1.5 row heights apart. This must stay in step with the text offsets
                 // 0, 1.5, 3 and 4.5 used below.
                 gLegenda.DrawImage(bmp, new Rectangle(new Point(0, (int)(i * tamanhoY * 1.5)), new Size(tamanhoY / 2, tamanhoY - 3)));
+                bmp.Dispose();
             }
 
-            gLegenda.DrawString("< 5% ", new Font("Arial", tamanhoLegenda.Width / 10), Brushes.Black, new PointF(posicaoX, (tamanhoY / 3) - 3));
-            gLegenda.DrawString("< 2%", new Font("Arial", tamanhoLegenda.Width / 10), Brushes.Black, new PointF(posicaoX, (tamanhoY * 1.5f) + (tamanhoY / 3) - 3));
-            gLegenda.DrawString("< 1%", new Font("Arial", tamanhoLegenda.Width / 10), Brushes.Black, new PointF(posicaoX, (tamanhoY * 3f) + (tamanhoY / 3) - 3));
-            gLegenda.DrawString("< 0.5%", new Font("Arial", tamanhoLegenda.Width / 10), Brushes.Black, new PointF(posicaoX, (tamanhoY * 4.5f) + (tamanhoY / 3) - 3));
+            Font fonte = new Font("Arial", tamanhoLegenda.Width / 10);
+            gLegenda.DrawString("< 5% ", fonte, Brushes.Black, new PointF(posicaoX, (tamanhoY / 3) - 3));
+            gLegenda.DrawString("< 2%", fonte, Brushes.Black, new PointF(posicaoX, (tamanhoY * 1.5f) + (tamanhoY / 3) - 3));
+            gLegenda.DrawString("< 1%", fonte, Brushes.Black, new PointF(posicaoX, (tamanhoY * 3f) + (tamanhoY / 3) - 3));
+            gLegenda.DrawString("< 0.5%", fonte, Brushes.Black, new PointF(posicaoX, (tamanhoY * 4.5f) + (tamanhoY / 3) - 3));
+            fonte.Dispose();
             gLegenda.Dispose();
             return bmpLegenda;
         }
@@ -147,6 +154,7 @@ namespace BusinessLogicLayer
             Graphics grafico = Graphics.FromImage(bmp);
             grafico.DrawLine(Pens.Black, new Point(bmp.Width / 2, 0), new Point(bmp.Width / 2, bmp.Height));
             grafico.DrawLine(Pens.Black, new Point(0, bmp.Height / 2), new Point(bmp.Width, bmp.Height / 2));
+            grafico.Dispose();
         }
 
         //Inicializar a Matriz de valores

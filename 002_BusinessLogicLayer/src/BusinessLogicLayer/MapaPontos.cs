@@ -29,7 +29,8 @@ namespace BusinessLogicLayer
             // Index 0 holds 1.bmp, the band at or below 0, and index 9 holds 10.bmp, the 41 - 50
             // band.
             for (int i = 1; i < 11; i++)
-                Texturas.Add(new TextureBrush(new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", i.ToString() + ".bmp")), WrapMode.Tile));
+                using (Bitmap textura = new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", i.ToString() + ".bmp")))
+                    Texturas.Add(new TextureBrush(textura, WrapMode.Tile));
 
             for (var y = 0; y < MatrizInterpolada.GetLength(1); y++)
             {
@@ -48,15 +49,18 @@ namespace BusinessLogicLayer
                      else if (MatrizInterpolada[x, y].Limiar < 31) cell = Texturas[6];
                      else if (MatrizInterpolada[x, y].Limiar < 36) cell = Texturas[7];
                      else if (MatrizInterpolada[x, y].Limiar < 41) cell = Texturas[8];
-                     else if (MatrizInterpolada[x, y].Limiar < 50) cell = Texturas[9];
+                     else if (MatrizInterpolada[x, y].Limiar < 51) cell = Texturas[9];
 
                      graph.FillRectangle(cell, new Rectangle(
-                                         new Point(x * TamanhoImagem.Width / MatrizInterpolada.GetLength(1),
+                                         new Point(x * TamanhoImagem.Width / MatrizInterpolada.GetLength(0),
                                                  y * TamanhoImagem.Height / MatrizInterpolada.GetLength(1)),
-                                         new Size(TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1,
+                                         new Size(TamanhoImagem.Width / MatrizInterpolada.GetLength(0) + 1,
                                                  TamanhoImagem.Height / MatrizInterpolada.GetLength(1) + 1)));
                 }
             }
+
+            foreach (TextureBrush textura in Texturas)
+                textura.Dispose();
 
             FinalizaDesenho(ref mapaimg);
 
@@ -78,7 +82,9 @@ namespace BusinessLogicLayer
             {
                 // Swatch i uses texture (i + 1).bmp, the same file as Texturas[i] in DesenharMapa,
                 // so the legend matches the map.
-                graphLegenda.FillRectangle(new TextureBrush(new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", (i + 1).ToString() + ".bmp"))), new Rectangle(
+                using (Bitmap textura = new Bitmap(System.IO.Path.Combine("Imagens", "Bitmaps", (i + 1).ToString() + ".bmp")))
+                using (TextureBrush pincel = new TextureBrush(textura))
+                    graphLegenda.FillRectangle(pincel, new Rectangle(
                          new Point(0, (9 - i) * linespacing),
                          new Size(width, linespacing)));
 
@@ -88,17 +94,19 @@ namespace BusinessLogicLayer
                 
             }
 
-            graphLegenda.DrawString ("   0   ", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
-            graphLegenda.DrawString (" 1 -  5", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
-            graphLegenda.DrawString (" 6 - 10", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
-            graphLegenda.DrawString ("11 - 15", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
-            graphLegenda.DrawString ("16 - 20", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
-            graphLegenda.DrawString ("21 - 25", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
-            graphLegenda.DrawString ("26 - 30", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
-            graphLegenda.DrawString ("31 - 35", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
-            graphLegenda.DrawString ("36 - 40", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing + linespacing / 3));
-            graphLegenda.DrawString ("41 - 50", new Font("Arial", tamanhoLegenda.Width / 9), Brushes.Black, new PointF(width + 2, linespacing / 3));
+            Font fonte = new Font("Arial", tamanhoLegenda.Width / 9);
+            graphLegenda.DrawString ("   0   ", fonte, Brushes.Black, new PointF(width + 2, linespacing * 9 + linespacing / 3));
+            graphLegenda.DrawString (" 1 -  5", fonte, Brushes.Black, new PointF(width + 2, linespacing * 8 + linespacing / 3));
+            graphLegenda.DrawString (" 6 - 10", fonte, Brushes.Black, new PointF(width + 2, linespacing * 7 + linespacing / 3));
+            graphLegenda.DrawString ("11 - 15", fonte, Brushes.Black, new PointF(width + 2, linespacing * 6 + linespacing / 3));
+            graphLegenda.DrawString ("16 - 20", fonte, Brushes.Black, new PointF(width + 2, linespacing * 5 + linespacing / 3));
+            graphLegenda.DrawString ("21 - 25", fonte, Brushes.Black, new PointF(width + 2, linespacing * 4 + linespacing / 3));
+            graphLegenda.DrawString ("26 - 30", fonte, Brushes.Black, new PointF(width + 2, linespacing * 3 + linespacing / 3));
+            graphLegenda.DrawString ("31 - 35", fonte, Brushes.Black, new PointF(width + 2, linespacing * 2 + linespacing / 3));
+            graphLegenda.DrawString ("36 - 40", fonte, Brushes.Black, new PointF(width + 2, linespacing + linespacing / 3));
+            graphLegenda.DrawString ("41 - 50", fonte, Brushes.Black, new PointF(width + 2, linespacing / 3));
 
+            fonte.Dispose();
             graphLegenda.Dispose();
 
             return imgLegenda;

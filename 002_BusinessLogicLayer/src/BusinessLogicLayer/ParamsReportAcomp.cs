@@ -236,6 +236,7 @@ namespace BusinessLogicLayer
                 g.DrawString(dictionary.getTranslation("PSD: ")+ exame.PSD, myfont, Brushes.Black, new PointF(0, lineHeight * 6));
                 g.DrawString(dictionary.getTranslation("CPSD: ") + (exame.CPSD == -1 ? dictionary.getTranslation("Não aplicado") : exame.CPSD.ToString()), myfont, Brushes.Black, new PointF(0, lineHeight * 7));
                 g.Dispose();
+                myfont.Dispose();
                 
                 dadosExames.Add(listCProcessed0);
                 /***************************************************************************/
@@ -247,18 +248,22 @@ namespace BusinessLogicLayer
                     case TipoMapaLimiar.Numerico:
                         PictureBox p = new PictureBox();
                         p.Size = new Size(w, h);
+                        bitmap.Dispose();
                         bitmap = (Bitmap)f.plotamapas(ref p, Dados.pontos, exame.Programa, true, list, Dados.DadosExame.limiaresBaseRef, exame.Estrategia, "Exame");
                         break;
                     case TipoMapaLimiar.EscalaCinza:
                         Mapa2d mapa = new MapaCinza(bitmap.Size, exm, list);
+                        bitmap.Dispose();
                         bitmap = mapa.DesenharMapa();
                         break;
                     case TipoMapaLimiar.EscalaColorida:
                         mapa = new MapaColorido(bitmap.Size, exm, list);
+                        bitmap.Dispose();
                         bitmap = mapa.DesenharMapa();
                         break;
                     case TipoMapaLimiar.Pontos:
                         mapa = new MapaPontos(bitmap.Size, exm, list);
+                        bitmap.Dispose();
                         bitmap = mapa.DesenharMapa();
                         break;
                 }
@@ -271,12 +276,14 @@ namespace BusinessLogicLayer
                     case TipoMapaEstatistico.Numerico:
                         PictureBox p = new PictureBox();
                         p.Size = new Size(w, h);
+                        bitmapPadr.Dispose();
                         bitmapPadr = (Bitmap)f.plotamapas(ref p, Dados.pontos, exame.Programa, true, list, Dados.DadosExame.limiaresBaseRef, exame.Estrategia, dictionary.getTranslation("DesvioPadrao"));
                         break;
                     case TipoMapaEstatistico.Bitmap:
                         foreach (var v in Dados.DadosExame.vetDesvioPadrao)
                             listPadr.Add(v);
                         Mapa2d mapa = new MapaEstatistico(bitmapPadr.Size, listPadr.ToArray(), exm, list,dictionary);
+                        bitmapPadr.Dispose();
                         bitmapPadr = mapa.DesenharMapa();
                         break;
                 }
@@ -295,11 +302,13 @@ namespace BusinessLogicLayer
                     case TipoMapaEstatistico.Numerico:
                         PictureBox p = new PictureBox();
                         p.Size = new Size(w, h);
+                        bitmapTotal.Dispose();
                         bitmapTotal = (Bitmap)f.plotamapas(ref p, Dados.pontos, exame.Programa, true,
                            list, Dados.DadosExame.limiaresBaseRef, dictionary.getTranslation(exame.Estrategia), dictionary.getTranslation("DesvioTotal"));
                         break;
                     case TipoMapaEstatistico.Bitmap:
                         Mapa2d mapa = new MapaEstatistico(bitmapTotal.Size, listTotal.ToArray(), Dados.DadosExame, list,dictionary);
+                        bitmapTotal.Dispose();
                         bitmapTotal = (Bitmap)mapa.DesenharMapa();
                         break;
                 }

@@ -69,6 +69,7 @@ namespace BusinessLogicLayer
             // The height of a sample label sets the baseline, so the warning sits where the slope
             // label would.
             graphics.DrawString(dictionary.getTranslation("Dados insuficientes para calcular."), trendLabel, Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
+            trendLabel.Dispose();
         }
         protected override void DrawYAxis()
         {
@@ -87,6 +88,7 @@ namespace BusinessLogicLayer
                 if (i > 0 && i < (int)((MaxY - MinY) / 5))
                     graphics.DrawLine(pen, new PointF(GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y), new PointF(GraphSize.Width + GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y));
                 graphics.DrawLine(Pens.Black, new PointF(GraphLocation.X - 2, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight), new PointF(GraphLocation.X + 5, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight));
+                pen.Dispose();
             }
         }
         protected override void DrawLabelSlope()
@@ -95,12 +97,11 @@ namespace BusinessLogicLayer
 
             foreach (ExameDataClass exame in Exams)
             {
-                // X is the exam year only, so exams within one year share the same X here, unlike
-                // the plotted points.
+                // X is the exam year plus the month offset used for the plotted points.
                 if (exame.CPSD >= 0)
                 {
                     PointF ponto = new PointF();
-                    ponto.X = exame.Data.Year;
+                    ponto.X = exame.Data.Year + (exame.Data.Month - 1) / 12f;
                     ponto.Y = (float)exame.CPSD;
                     pointList.Add(ponto);
                 }
@@ -114,6 +115,7 @@ namespace BusinessLogicLayer
             Font trendLabel = new Font("Arial", ((float)FooterHeight / 10) < 10 ? ((float)FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
             // Zero or rising slopes print in blue, falling ones in red.
             graphics.DrawString(dictionary.getTranslation("Progressão:") + " " + slope.ToString() + "/" + dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
+            trendLabel.Dispose();
         }
     }
 }

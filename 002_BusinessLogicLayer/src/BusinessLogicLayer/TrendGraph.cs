@@ -123,6 +123,9 @@ namespace BusinessLogicLayer
                                     fontTitle,
                                     Brushes.Blue,
                                     new PointF((GraphSize.Width / 2) - (graphics.MeasureString(TitleGraph, fontTitle)).Width / 2 + GraphLocation.X, GraphLocation.Y - (HeaderHeight/3*2)));
+                fontYear.Dispose();
+                fontVertical.Dispose();
+                fontTitle.Dispose();
 
         }
 
@@ -154,6 +157,7 @@ namespace BusinessLogicLayer
                                              GraphSize.Height + GraphLocation.Y - 2));
                 counter++;
             }
+            linhasTracejadas.Dispose();
         }
 
         /// <summary>
@@ -192,6 +196,7 @@ namespace BusinessLogicLayer
             graphics.DrawLine(new Pen(Brushes.Red, 2),
                               new PointF(pointTrendPOS.X - 10, pointPOS.Y + graphics.MeasureString(dictionary.getTranslation("Tendencia"), localfont).Height / 2),
                               new PointF(pointTrendPOS.X, pointPOS.Y + graphics.MeasureString(dictionary.getTranslation("Tendencia"), localfont).Height / 2));
+            localfont.Dispose();
 
 
         }

@@ -39,6 +39,7 @@ namespace BusinessLogicLayer
                 if (i > 0 && i < (int)((MaxY - MinY) / 5))
                     graphics.DrawLine(pen, new PointF(GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y), new PointF(GraphSize.Width + GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y));
                 graphics.DrawLine(Pens.Black, new PointF(GraphLocation.X-2, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight), new PointF(GraphLocation.X + 5, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight));
+                pen.Dispose();
             }
             // Purple line at 4/6 of the height, unit 20, which is MD -15, where the two shaded
             // bands meet.
@@ -77,7 +78,8 @@ namespace BusinessLogicLayer
             foreach (ExameDataClass exame in Exams)
             {
                 PointF ponto = new PointF();
-                ponto.X = exame.Data.Year;
+                // The month offset used for plotting is added, so the slope matches the drawn line.
+                ponto.X = exame.Data.Year + (exame.Data.Month - 1) / 12f;
                 // The slope uses raw MD, not the negated plot value, so a falling MD gives a
                 // negative slope printed in red.
                 ponto.Y = (float)exame.MD;
@@ -90,6 +92,7 @@ namespace BusinessLogicLayer
                 slope = 0;
             Font trendLabel = new Font("Arial", ((float)FooterHeight / 10) < 10 ? ((float)FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
             graphics.DrawString(dictionary.getTranslation("Progressão:") + " " + slope.ToString() + "/" + dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
+            trendLabel.Dispose();
         }
 
     }

@@ -38,6 +38,7 @@ namespace BusinessLogicLayer
               if (i > 0 && i < (int)((MaxY - MinY) / 5))
                   graphics.DrawLine(pen, new PointF(GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y), new PointF(GraphSize.Width + GraphLocation.X, (GraphSize.Height / (int)(MaxY / 5) * i) + GraphLocation.Y));
               graphics.DrawLine(Pens.Black, new PointF(GraphLocation.X - 2, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight), new PointF(GraphLocation.X + 5, (GraphSize.Height / (int)(MaxY / 5) * i) + HeaderHeight));
+              pen.Dispose();
           }
       }
       protected override void InsertData()
@@ -71,9 +72,9 @@ namespace BusinessLogicLayer
           foreach (ExameDataClass exame in Exams)
           {
               PointF ponto = new PointF();
-              // X is the exam year only, so the month offset used for plotting does not affect the
-              // slope.
-              ponto.X = exame.Data.Year;
+              // X is the exam year plus the month offset used for plotting, so the slope matches
+              // the drawn trend line.
+              ponto.X = exame.Data.Year + (exame.Data.Month - 1) / 12f;
               ponto.Y = (float)exame.PSD;
               pointList.Add(ponto);
           }           
@@ -85,6 +86,7 @@ namespace BusinessLogicLayer
           // Footer height over 10, times 1.5, capped at 14 pt.
           Font trendLabel = new Font("Arial", ((float)FooterHeight/10)<10? ((float)FooterHeight/10)*1.5f: 14, FontStyle.Bold);
           graphics.DrawString(dictionary.getTranslation("Progressão:")+" " + slope.ToString() + "/"+dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
+          trendLabel.Dispose();
       }
    }
 }

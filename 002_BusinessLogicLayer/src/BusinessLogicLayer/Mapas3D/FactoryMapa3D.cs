@@ -153,6 +153,8 @@ namespace BusinessLogicLayer.Mapas3D
         {
             Bitmap bitmap = new Bitmap(sizeLegenda.Width, sizeLegenda.Height);
             Graphics g = Graphics.FromImage(bitmap);
+            g.Dispose();
+            bitmap.Dispose();
             return dc.AddColorBar(ds, cs, sizeLegenda);
         }
 
