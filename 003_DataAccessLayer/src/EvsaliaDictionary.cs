@@ -141,7 +141,7 @@ namespace DataAccessLayer
             // exactly. The key "Escala Cinza", without the extra spaces, is a separate entry.
             insertString(" Escala  Cinza", " Escala  Cinza", " Gray Scale", " Gris Escala");
             insertString("", "", "", "");
-            insertString("SEM COMUNICAÇÃO", "SEM COMUNICAÇÃO", "NO COMMUNICATION", "");
+            insertString("SEM COMUNICAÇÃO", "SEM COMUNICAÇÃO", "NO COMMUNICATION", "SIN COMUNICACIÓN");
             insertString("Não foi possível localizar o sensor CENTER", "Não foi possível localizar o sensor CENTER", "Could not find the sensor CENTER", "No se pudo localizar el sensor CENTER");
             insertString("Não foi possível localizar o sensor LEFT", "Não foi possível localizar o sensor LEFT", "Could not find the sensor LEFT", "No se pudo localizar el sensor LEFT");
             insertString("Não foi possível localizar o sensor RIGHT", "Não foi possível localizar o sensor RIGHT", "Could not find the sensor RIGHT", "No se pudo localizar el sensor RIGHT");
@@ -461,7 +461,7 @@ namespace DataAccessLayer
             insertString("Hora", "Hora", "Time", "Hora");
             insertString("Controle de Exame", "Controle de Exame", "Exam Control", "Control de Examen");
             insertString("Falso Positivo", "Falso Positivo", "False Positive", "Falso Positivo");
-            insertString("Falso Negativo", "Falso Negativo", "False Positive", "Falso Negativo");
+            insertString("Falso Negativo", "Falso Negativo", "False Negative", "Falso Negativo");
             insertString("Perda de Fixação", "Perda de Fixação", "Loss of Fixation", "Perdida de Fijación");
             insertString("Pontos checados:", "Pontos checados:", "Checked points:", "Puntos comprobados:");
             insertString("Pontos plotados:", "Pontos plotados:", "Plotted points:", "Puntos trazado:");
@@ -600,7 +600,7 @@ namespace DataAccessLayer
             insertString("Valor da dados.gContG: ", "Valor da dados.gContG: ", "data.gContG value: ", "Valor da dados.gContG: ");
             insertString("Perda de Fixação:", "Perda de Fixação:", "Fixation Loss:", "Perdida de Fijación:");
             insertString("Falso Positivo:", "Falso Positivo:", "False Positive:", "Falso Positivo:");
-            insertString("Falso Negativo:", "Falso Negativo:", "False Positive:", "Falso Negativo:");
+            insertString("Falso Negativo:", "Falso Negativo:", "False Negative:", "Falso Negativo:");
             insertString("Total de Pontos:", "Total de Pontos:", "Total Points:", "Total de Puntos:");
             insertString("Duração (min):", "Duração (min):", "Duration (min):", "Duración (min):");
             insertString("Acuidade:", "Acuidade:", "Acuity:", "Acuidad:");

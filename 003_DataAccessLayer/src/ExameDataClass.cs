@@ -211,7 +211,7 @@ namespace DataAccessLayer
         /// </summary>
         public void EInsert(string nomeResponsavel, int idPaciente, DateTime data, DateTime hora, string programa, string estrategia, string olho, string monitoraMC, string tamEstimulo, string corEstimulo, string tipoFixacao, string limiarFoveal, string acuidade, double rxEsf, double rxCil, double rxEixo, double diamPup, DateTime duracao, string pf, string fn, string fp, int totalPonto, string flutuacao, double md, double psd, double sf, double cpsd, string background, int idade, string ght, string diagnostico, string observacao, List<string> fileXYZ)
         {
-            EInsertAll(nomeResponsavel, idPaciente, data, hora, programa, estrategia, olho, monitoraMC, tamEstimulo, corEstimulo, tipoFixacao, limiarFoveal, acuidade, rxEsf, rxCil, rxEixo, diamPup, duracao, pf, fp, fn, totalPonto, flutuacao, md, psd, sf, cpsd, background, idade, ght, ConverterStringEmBinary(diagnostico), ConverterStringEmBinary(observacao), ConverterListEmBinary(fileXYZ));
+            EInsertAll(nomeResponsavel, idPaciente, data, hora, programa, estrategia, olho, monitoraMC, tamEstimulo, corEstimulo, tipoFixacao, limiarFoveal, acuidade, rxEsf, rxCil, rxEixo, diamPup, duracao, pf, fn, fp, totalPonto, flutuacao, md, psd, sf, cpsd, background, idade, ght, ConverterStringEmBinary(diagnostico), ConverterStringEmBinary(observacao), ConverterListEmBinary(fileXYZ));
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace DataAccessLayer
         public int ESelectID()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaIDExame = from exames in evsaliaDB.EXAMES select exames.ID;
+            var buscaIDExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.ID;
             var idExame = buscaIDExame.Single();
 
             return idExame;
@@ -327,7 +327,7 @@ namespace DataAccessLayer
         public int ESelectPacienteID()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaIdPaciente = from exames in evsaliaDB.EXAMES select exames.IDPACIENTE;
+            var buscaIdPaciente = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.IDPACIENTE;
             var idPaciente = buscaIdPaciente.Single();
 
             return idPaciente;
@@ -339,7 +339,7 @@ namespace DataAccessLayer
         public DateTime ESelectData()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.DATA;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.DATA;
             var exame = buscaExame.Single();
 
             return exame;
@@ -351,7 +351,7 @@ namespace DataAccessLayer
         public DateTime ESelectHora()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.HORA;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.HORA;
             var exame = buscaExame.Single();
 
             return exame;
@@ -363,7 +363,7 @@ namespace DataAccessLayer
         public string ESelectPrograma()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.PROGRAMA;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.PROGRAMA;
             var exame = buscaExame.Single();
 
             return exame;
@@ -375,7 +375,7 @@ namespace DataAccessLayer
         public string ESelectEstrategia()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.ESTRATEGIA;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.ESTRATEGIA;
             var exame = buscaExame.Single();
 
             return exame;
@@ -387,7 +387,7 @@ namespace DataAccessLayer
         public string ESelectOlho()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.OLHO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.OLHO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -401,7 +401,7 @@ namespace DataAccessLayer
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
             // The column is converted to char in the query, so only a single character is
             // returned.
-            var buscaExame = from exames in evsaliaDB.EXAMES select (char)exames.MONITORAMC;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (char)exames.MONITORAMC;
             char exame = (char)buscaExame.Single();
 
             return exame;
@@ -413,7 +413,7 @@ namespace DataAccessLayer
         public string ESelectTamEstimulo()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.TAMESTIMULO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.TAMESTIMULO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -425,7 +425,7 @@ namespace DataAccessLayer
         public string ESelectCorEstimulo()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.CORESTIMULO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.CORESTIMULO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -437,7 +437,7 @@ namespace DataAccessLayer
         public string ESelectTipoFixacao()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.TIPOFIXACAO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.TIPOFIXACAO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -449,7 +449,7 @@ namespace DataAccessLayer
         public string ESelectLimiarFoveal()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.LIMIARFOVEAL;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.LIMIARFOVEAL;
             var exame = buscaExame.Single();
 
             return exame;
@@ -461,7 +461,7 @@ namespace DataAccessLayer
         public string ESelectAcuidade()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.ACUIDADE;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.ACUIDADE;
             var exame = buscaExame.Single();
 
             return exame;
@@ -473,7 +473,7 @@ namespace DataAccessLayer
         public double ESelectRxEsf()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.RXESF;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.RXESF;
             var exame = buscaExame.Single();
 
             return exame.Value;
@@ -482,15 +482,13 @@ namespace DataAccessLayer
         /// <summary>
         /// Seleciona o RxCil do exame do parametro
         /// </summary>
-        public int ESelectRxCil()
+        public double ESelectRxCil()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            // The cast to int truncates the cylinder value, so 1.75 is returned as 1 and -0.5 as
-            // 0.
-            var buscaExame = from exames in evsaliaDB.EXAMES select (int)exames.RXCIL;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.RXCIL;
             var exame = buscaExame.Single();
 
-            return exame;
+            return exame.Value;
         }
 
         /// <summary>
@@ -499,7 +497,7 @@ namespace DataAccessLayer
         public double ESelectRxEixo()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.RXEIXO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.RXEIXO;
             var exame = buscaExame.Single();
 
             return exame.Value;
@@ -511,7 +509,7 @@ namespace DataAccessLayer
         public double ESelectDiamPup()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.DIAMPUP;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.DIAMPUP;
             var exame = buscaExame.Single();
 
             return exame.Value;
@@ -523,7 +521,7 @@ namespace DataAccessLayer
         public DateTime ESelectDuracao()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.DURACAO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.DURACAO;
             return buscaExame.Single().Value;
         }
 
@@ -533,7 +531,7 @@ namespace DataAccessLayer
         public string ESelectPF()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.PF;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.PF;
             var exame = buscaExame.Single();
 
             return exame;
@@ -545,7 +543,7 @@ namespace DataAccessLayer
         public string ESelectFN()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.FN;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.FN;
             var exame = buscaExame.Single();
 
             return exame;
@@ -557,7 +555,7 @@ namespace DataAccessLayer
         public string ESelectFP()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.FP;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.FP;
             var exame = buscaExame.Single();
 
             return exame;
@@ -569,7 +567,7 @@ namespace DataAccessLayer
         public int ESelectTotalPonto()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (int)exames.TOTALPONTOS;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (int)exames.TOTALPONTOS;
             var exame = buscaExame.Single();
 
             return exame;
@@ -581,7 +579,7 @@ namespace DataAccessLayer
         public string ESelectFlutuacao()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (string)exames.FLUTUACAO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (string)exames.FLUTUACAO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -593,7 +591,7 @@ namespace DataAccessLayer
         public double ESelectMD()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (double)exames.MD;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (double)exames.MD;
             var exame = buscaExame.Single();
 
             return exame;
@@ -605,7 +603,7 @@ namespace DataAccessLayer
         public double ESelectPSD()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (double)exames.PSD;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (double)exames.PSD;
             var exame = buscaExame.Single();
 
             return exame;
@@ -617,7 +615,7 @@ namespace DataAccessLayer
         public double ESelectSF()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (double)exames.SF;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (double)exames.SF;
             var exame = buscaExame.Single();
 
             return exame;
@@ -629,7 +627,7 @@ namespace DataAccessLayer
         public double ESelectCPSD()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (double)exames.CPSD;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (double)exames.CPSD;
             var exame = buscaExame.Single();
 
             return exame;
@@ -641,7 +639,7 @@ namespace DataAccessLayer
         public string ESelectBackGround()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.BACKGROUND;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.BACKGROUND;
             var exame = buscaExame.Single();
 
             return exame;
@@ -653,7 +651,7 @@ namespace DataAccessLayer
         public int ESelectIdade()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select (int)exames.IDADE;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (int)exames.IDADE;
             var exame = buscaExame.Single();
 
             return exame;
@@ -665,7 +663,7 @@ namespace DataAccessLayer
         public string ESelectGHT()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.GHT;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.GHT;
             var exame = buscaExame.Single();
 
             return exame;
@@ -678,7 +676,7 @@ namespace DataAccessLayer
         {
             // The stored bytes are decoded as UTF-32. A null column gives an empty string.
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.DIAGNOSTICO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.DIAGNOSTICO;
             Binary exame = buscaExame.Single();
 
             return ConverterBinaryEmString(exame);
@@ -691,7 +689,7 @@ namespace DataAccessLayer
         public string ESelectObservacao()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.OBSERVACAO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.OBSERVACAO;
             Binary exame = buscaExame.Single();
 
             return ConverterBinaryEmString(exame);
@@ -705,7 +703,7 @@ namespace DataAccessLayer
             // Decoded with the '|' and ASCII rules of ConverterBinaryEmListString. A null column
             // throws.
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES select exames.FILEXYZ;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.FILEXYZ;
 
             // Converter o Binary em List string
 
@@ -722,7 +720,8 @@ namespace DataAccessLayer
         public string ESelectNomeResponsavel()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from medicos in evsaliaDB.MEDICOS select medicos.NOME;
+            int idMedico = ESelectMedicoID(ID);
+            var buscaExame = from medicos in evsaliaDB.MEDICOS where medicos.ID == idMedico select medicos.NOME;
             var exame = buscaExame.Single();
 
             return exame;
@@ -734,10 +733,8 @@ namespace DataAccessLayer
         public int ESelectNumFichaByPacienteID()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaPaciente = from Exames in evsaliaDB.EXAMES select Exames.IDPACIENTE;
-            // First is used here where the other selectors use Single, so with several exams this
-            // takes whichever patient ID the database returns first. The patient lookup then
-            // requires exactly one patient with that ID.
+            var buscaPaciente = from Exames in evsaliaDB.EXAMES where Exames.ID == ID select Exames.IDPACIENTE;
+            // The patient lookup requires exactly one patient with that ID.
             var idPaciente = buscaPaciente.First();
 
             var paciente = from Pacientes in evsaliaDB.PACIENTES where Pacientes.ID == idPaciente select (int)Pacientes.NUMFICHA;
@@ -751,7 +748,7 @@ namespace DataAccessLayer
         public string ESelectNomeByPacienteID()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaPaciente = from Exames in evsaliaDB.EXAMES select Exames.IDPACIENTE;
+            var buscaPaciente = from Exames in evsaliaDB.EXAMES where Exames.ID == ID select Exames.IDPACIENTE;
             var idPaciente = buscaPaciente.Single();
 
             var paciente = from Paciente in evsaliaDB.PACIENTES where Paciente.ID == idPaciente select Paciente.NOME;
@@ -778,10 +775,10 @@ namespace DataAccessLayer
         public void ESelectExame()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaIDPaciente = from paciente in evsaliaDB.PACIENTES select paciente.ID;
+            var buscaIDPaciente = from paciente in evsaliaDB.PACIENTES where paciente.ID == IDPaciente select paciente.ID;
             var idPaciente = buscaIDPaciente.Single();
 
-            var exame = from exames in evsaliaDB.EXAMES where exames.IDPACIENTE == idPaciente orderby exames select exames;
+            var exame = from exames in evsaliaDB.EXAMES where exames.IDPACIENTE == idPaciente orderby exames.ID select exames;
             List<EXAMES> exame1 = exame.ToList();
         }
 
@@ -928,7 +925,7 @@ namespace DataAccessLayer
         {
 
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var datetime = from Exames in evsaliaDB.EXAMES select Exames.DATA_ATUALIZACAO;
+            var datetime = from Exames in evsaliaDB.EXAMES where Exames.ID == ID select Exames.DATA_ATUALIZACAO;
             Binary resultado = datetime.Single();
 
             return resultado;
@@ -954,8 +951,8 @@ namespace DataAccessLayer
 
 
         /// <summary>
-        /// True only when the patient found has no exams at all. Single requires the patient table
-        /// to return exactly one ID, or it throws.
+        /// True only when the patient IDPaciente has no exams at all. Single throws when no patient
+        /// has that ID.
         /// </summary>
         public bool ECanDeletePaciente()
         {
@@ -964,7 +961,7 @@ namespace DataAccessLayer
 
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
 
-            var Paciente = from Pacientes in evsaliaDB.PACIENTES select Pacientes.ID;
+            var Paciente = from Pacientes in evsaliaDB.PACIENTES where Pacientes.ID == IDPaciente select Pacientes.ID;
             var id = Paciente.Single();
 
             // FirstOrDefault stops at the first exam it finds, so the exams are not counted.
@@ -1121,9 +1118,10 @@ namespace DataAccessLayer
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
 
-            // The query is in ascending ID order, so First returns the matching exam with the
-            // smallest ID. If no exam matches, First throws InvalidOperationException.
-            var fileXYZ = from Exames in evsaliaDB.EXAMES where Exames.IDPACIENTE == idPaciente && Exames.PROGRAMA == programa && Exames.ESTRATEGIA == estrategia && Exames.OLHO == olho orderby Exames.ID select Exames.FILEXYZ;
+            // The query is in descending ID order, so First returns the matching exam with the
+            // largest ID, the last one stored. If no exam matches, First throws
+            // InvalidOperationException.
+            var fileXYZ = from Exames in evsaliaDB.EXAMES where Exames.IDPACIENTE == idPaciente && Exames.PROGRAMA == programa && Exames.ESTRATEGIA == estrategia && Exames.OLHO == olho orderby Exames.ID descending select Exames.FILEXYZ;
 
             return ConverterBinaryEmListString(fileXYZ.First());
 

@@ -188,8 +188,8 @@ namespace DataAccessLayer
         #endregion
 
         /// <summary>
-        /// Returns true only when no PERTENCE row links a patient to this physician. Otherwise it
-        /// throws, so callers never receive false.
+        /// Returns true only when no PERTENCE row links a patient to this physician, false
+        /// otherwise.
         /// </summary>
         public bool MCanDeleteMedico(int iD)
         {
@@ -207,7 +207,7 @@ namespace DataAccessLayer
                 return true;
             }
 
-            throw new System.ArgumentNullException();
+            return false;
         }
     }
 }

@@ -151,9 +151,8 @@ namespace DataAccessLayer
                            orderby normalRef_.IDADE descending
                            select normalRef_.ARQUIVO_2;
 
-                    // Any failure in the lookup or conversion is caught below. In that case the
-                    // method returns whatever Arquivo2 already held, which is null on a new
-                    // instance.
+                    // Any failure in the lookup or conversion is passed on to the caller, so a
+                    // table from an earlier call is never returned in its place.
                     listNormalRef = ConverterBinaryEmListString(query.First());
 
                     Arquivo2 = ConverterListEmVetor(listNormalRef);
@@ -161,6 +160,7 @@ namespace DataAccessLayer
 
             catch (Exception)
             {
+                throw;
             }
 
             // Only under-10 ages are recorded in Idade, and they keep the unclamped value.
@@ -173,7 +173,7 @@ namespace DataAccessLayer
 
         /// <summary>
         /// Each entry goes through Convert.ToByte, so a value outside 0–255 or a non-numeric entry
-        /// throws. In NLoadNormalRef that exception lands in the catch.
+        /// throws. NLoadNormalRef passes that exception on to its caller.
         /// </summary>
         private short[] ConverterListEmVetor(List<string> listString)
         {

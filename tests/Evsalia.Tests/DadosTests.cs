@@ -134,6 +134,54 @@ namespace Evsalia.Tests
             medico.MDeleteByID(idMedico);
         }
 
+        // D3 pela camada de dados, com exames de dois pacientes e de dois médicos: FN e FP ficam cada
+        // um na sua coluna, o Fast Threshold parte do exame mais recente, e as consultas sem parâmetro
+        // leem o exame e o paciente que a instância guarda
+        [Fact]
+        public void ExameConsultasLeemOExameDaInstancia()
+        {
+            var medicos = new[] { Unico("Dr. Davi"), Unico("Dra. Bia") };
+            var paciente = new PacienteClass();
+            int ficha = NovaFicha(paciente);
+            var idPacientes = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                new MedicoClass { Nome = medicos[i], CRM = "888-PE" }.MInsert();
+                string nome = Unico("Ana");
+                paciente.PInsert(nome, new DateTime(1960, 1, 2), "11122233344", ficha + i, 64);
+                idPacientes[i] = paciente.PSelectUnderCondition(nome).Single().ID;
+            }
+            var dados = new ExameDataClass();
+            var data = new DateTime(2024, 3, 5, 10, 30, 0);
+            Action<int, string> gravar = (i, ponto) => dados.EInsert(medicos[i], idPacientes[i], data, data, "Central 30°",
+                "Full Threshold", "Olho Direito", "S", "III", "Branco", "Central", "32", "1/10", 1.25, -0.25, 90, 3, data,
+                "1/10", "2/10", "3/10", 76, "1.5", -2.5, 3.25, 1.5, 2.75, "Branco", 64, "Normal", "", "", new List<string> { ponto });
+            gravar(0, "30");
+            gravar(1, "28");
+            gravar(1, "26");
+            dados.ID = dados.ESelectExameByIDPaciente(idPacientes[1]).Max(e => e.ID);
+            dados.IDPaciente = idPacientes[1];
+
+            var lido = dados.ESelectByIDExame(dados.ID);
+            Assert.Equal(new[] { "2/10", "3/10" }, new[] { lido.FN, lido.FP });
+            Assert.Equal(new[] { "26" }, dados.ELastExaminationToFastThreshold(idPacientes[1], "Central 30°", "Full Threshold", "Olho Direito"));
+            Assert.Equal(dados.ID, dados.ESelectID());
+            Assert.Equal(-0.25, dados.ESelectRxCil());
+            Assert.Equal(medicos[1], dados.ESelectNomeResponsavel());
+            Assert.Equal(ficha + 1, dados.ESelectNumFichaByPacienteID());
+            Assert.False(dados.ECanDeletePaciente());
+            dados.ESelectExame();
+
+            for (int i = 0; i < 2; i++)
+            {
+                foreach (var exame in dados.ESelectExameByIDPaciente(idPacientes[i]))
+                    dados.EDeleteByID(exame.ID);
+                paciente.ID = idPacientes[i];
+                paciente.PDeleteByID();
+                new MedicoClass().MDeleteByID(new MedicoClass().MSelectMedicoIDByName(medicos[i]));
+            }
+        }
+
         // D4: dados da clínica com logotipo: gravar (ou atualizar o registro único), atualizar e ler
         [Fact]
         public void ClinicaGravaAtualizaELeComLogo()

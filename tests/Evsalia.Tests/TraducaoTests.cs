@@ -16,6 +16,9 @@ namespace Evsalia.Tests
             Assert.False(dict.compareAtEveryLanguage("Left Eye", "Olho Direito"));
             Assert.Equal("\nCheck the cables and the device is connected", dict.getTranslation("\nVerifique os cabos e se o dispositivo está conectado"));
             Assert.Equal("\nVerifique los cables y si el dispositivo está conectado", dict.getTranslation("Español", "\nVerifique os cabos e se o dispositivo está conectado"));
+            // o falso negativo não leva o rótulo do falso positivo; "sem comunicação" tem texto em espanhol
+            Assert.Equal(new[] { "False Negative", "False Negative:" }, new[] { dict.getTranslation("Falso Negativo"), dict.getTranslation("Falso Negativo:") });
+            Assert.Equal("SIN COMUNICACIÓN", dict.getTranslation("Español", "SEM COMUNICAÇÃO"));
         }
     }
 }

@@ -164,7 +164,7 @@ namespace BusinessLogicLayer
             DExame.EInsert(NomeResponsavel, IDPaciente, Data, Hora,
                             Programa, Estrategia, Olho, MonitoraMC, TamEstimulo, CorEstimulo,
                             TipoFixacao, LimiarFoveal, Acuidade, RxEsf, RxCil, RxEixo, DiamPup, Duracao,
-                            PF, FP, FN, TotalPonto, Flutuacao, MD, PSD, SF, CPSD,
+                            PF, FN, FP, TotalPonto, Flutuacao, MD, PSD, SF, CPSD,
                             Background, Idade, GHT, Diagnostico, Observacao, FileXYZ);
         }
 
@@ -200,9 +200,9 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Here FN comes before FP, while EFillDataAll and EInsert pass FP first. Each call matches
-        /// its own data-layer signature, so do not align them by position. NomeResponsavel,
-        /// IDMedico, Background and Idade are not sent.
+        /// Here and in EInsert FN comes before FP, while EFillDataAll passes FP first. Each call
+        /// matches its own data-layer signature, so do not align them by position.
+        /// NomeResponsavel, IDMedico, Background and Idade are not sent.
         /// </summary>
         public void EUpdateAllById()
         {
@@ -312,9 +312,9 @@ namespace BusinessLogicLayer
             return rxEsf;
         }
 
-        public int ESelectRxCil()
+        public double ESelectRxCil()
         {
-            int rxCil = DExame.ESelectRxCil();
+            double rxCil = DExame.ESelectRxCil();
             return rxCil;
         }
 
