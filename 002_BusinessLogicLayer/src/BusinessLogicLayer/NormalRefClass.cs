@@ -465,7 +465,7 @@ namespace BusinessLogicLayer
 
 
             int blind_p, blind_q;
-            if (olho == '0')
+            if (olho == (int)OlhoPaciente.Direito)
             {
                 blind_p = 11;
                 blind_q = -5;
@@ -487,19 +487,18 @@ namespace BusinessLogicLayer
             while (cont < vetorExame.Length)
             {
                 holder = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY
-                int x = Convert.ToInt32(holder.Split('%'));
-                holder.Remove(0, x);
-                int y = Convert.ToInt32(holder);
+                int x = Convert.ToInt32(holder.Split('%')[0]);
+                int y = Convert.ToInt32(holder.Split('%')[1]);
                 // The blind-spot box is open on every side. With blind_p 11 and blind_q -5 it
                 // covers x 12 to 16 and y -4 to 4.
                 if (x > blind_p && x < (blind_p + 6) && y > blind_q && y < (blind_q + 10))//4,10 POSICOES DE COLUNA
                 {
                     // Points inside the box are written with -100 in place of a deviation.
-                    sw.WriteLine(sr.ReadLine() + "%-100");
+                    sw.WriteLine(holder + "%-100");
                 }
                 else
                 {
-                    sw.WriteLine(sr.ReadLine() + "%" + Convert.ToString(vetorExame[cont] - vetorBDTotal[cont]));
+                    sw.WriteLine(holder + "%" + Convert.ToString(vetorExame[cont] - vetorBDTotal[cont]));
                 }
                 cont++;
             }
@@ -530,11 +529,11 @@ namespace BusinessLogicLayer
 
             int blind_p, blind_q;
             string pontos_para_remover;
-            if (olho == '0')
+            if (olho == (int)OlhoPaciente.Direito)
             {
                 blind_p = 11;
                 blind_q = -5;
-                pontos_para_remover = "%0%1%2%3%4%9%10%17%18%27%35%37%45%47%48%57%58%65%66%71%72%73%74%75%";
+                pontos_para_remover = "%0%1%2%3%4%9%10%17%18%27%28%30%38%40%48%57%58%65%66%71%72%73%74%75%";
             }
 
             else
@@ -547,7 +546,7 @@ namespace BusinessLogicLayer
 
             for (int j = 0, k = 0; j < vetorExame.Length; j++)
             {
-                if (pontos_para_remover.IndexOf("%" + j.ToString() + "%") == 0)
+                if (pontos_para_remover.IndexOf("%" + j.ToString() + "%") == -1)
                 {
                     vetorReduzido[k] = Convert.ToInt16(vetorExame[j] - vetorBDTotal[j]);
                     k++;
@@ -586,18 +585,17 @@ namespace BusinessLogicLayer
             while (cont2 < vetorExame.Length)
             {
                 xy = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY, 
-                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%') - 1));                
-                xy.Remove(0,xy.IndexOf('%'));
-                int y = Convert.ToInt32(xy);
+                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%')));                
+                int y = Convert.ToInt32(xy.Remove(0, xy.IndexOf('%') + 1));
                 if (x > blind_p && x < (blind_p + 6) && y > blind_q && y < (blind_q + 10))//4,10 POSICOES DE COLUNA
                 {
-                    sw.WriteLine(sr.ReadLine() + "%-100");
+                    sw.WriteLine(xy + "%-100");
                 }
                 else
                 {
                     // The written value is the total deviation shifted by holder: exam 28, norm 30
                     // and holder -1 give -1.
-                    sw.WriteLine(sr.ReadLine() + "%" + Convert.ToString(vetorExame[cont2] - vetorBDTotal[cont2] - holder));
+                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont2] - vetorBDTotal[cont2] - holder));
                 }
                 cont2++;
             }
@@ -618,7 +616,8 @@ namespace BusinessLogicLayer
         {
             string txtReturn = "difExame.txt";
             int pos = 0;
-            string j = "0";
+            // Blind-spot points of the 54-point grid, left out of the ranking as in ObtemSetimoPositivo.
+            string j = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
             short[] vetorExame = NGetLimiar1(exame);  // vetorExame recebe o exame com colunas válidas
             NLoadNormalRef(idade, corEstimulo); //Arquivo recebe os valores do banco NormalRef
             string crit;
@@ -628,7 +627,7 @@ namespace BusinessLogicLayer
             // through the dictionary before it reaches Funcoes.eliminaPontos.
             if (olho == (int)OlhoPaciente.Direito)
             {
-                crit = dictionary.getTranslation("Olho Direto");
+                crit = dictionary.getTranslation("Olho Direito");
                 blind_p = 11;
                 blind_q = -5;
             }
@@ -642,13 +641,13 @@ namespace BusinessLogicLayer
 
             short[] vetorNormal = Funcoes.eliminaPontos(Arquivo, crit, dictionary);//retira pontos da carga do óculos
             
-            short[] vetorReduzido = new short[vetorExame.Length];
+            short[] vetorReduzido = new short[vetorExame.Length - 2];
 
             for (int i = 0; i < vetorExame.Length; i++)
             {
-                if (j.IndexOf("%" + i.ToString() + "%") == 0)
+                if (j.IndexOf("%" + i.ToString() + "%") == -1)
                 {
-                    vetorReduzido[pos] = Convert.ToInt16(vetorExame[i] + vetorNormal[i]);
+                    vetorReduzido[pos] = Convert.ToInt16(vetorExame[i] - vetorNormal[i]);
                     pos++;
                 }
             }
@@ -658,7 +657,7 @@ namespace BusinessLogicLayer
             //ordena reduzioda para pegar 6 pontos positivos iguais
             int cont = 1;
             // Uses the same distinct-value walk as the 30-2 pattern method, so holder is the
-            // seventh distinct value from the top.
+            // seventh distinct value from the top. The total deviation written below is not shifted by it.
             int holder = vetorReduzido[vetorReduzido.Length - 1];
            
             for (int i = vetorReduzido.Length - 1; i >= 0; i--)
@@ -682,16 +681,15 @@ namespace BusinessLogicLayer
             while (cont2 < vetorExame.Length)
             {
                 xy = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY
-                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%') - 1));
-                xy.Remove(0, xy.IndexOf('%'));
-                int y = Convert.ToInt32(xy);
+                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%')));
+                int y = Convert.ToInt32(xy.Remove(0, xy.IndexOf('%') + 1));
                 if (x > blind_p && x < (blind_p + 6) && y > blind_q && y < (blind_q + 10))//4,10 POSICOES DE COLUNA
                 {
-                    sw.WriteLine(sr.ReadLine() + "%-100");
+                    sw.WriteLine(xy + "%-100");
                 }
                 else
                 {
-                    sw.WriteLine(sr.ReadLine() + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2] - holder));
+                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2]));
                 }
                 cont2++;
 
@@ -739,13 +737,14 @@ namespace BusinessLogicLayer
             string txtReturn = "diffExame.txt";
 
 
-            string pPossiveis = null;
+            // Blind-spot points of the 54-point grid, left out of the ranking as in ObtemSetimoPositivo.
+            string pPossiveis = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
        
-            short[] vetorReduzido = new short[vetorExame.Length];
+            short[] vetorReduzido = new short[vetorExame.Length - 2];
 
             for (int j = 0; j < vetorExame.Length; j++)
             {
-                if (pPossiveis.IndexOf("%" + j.ToString() + "%") == 0)
+                if (pPossiveis.IndexOf("%" + j.ToString() + "%") == -1)
                 {
                     vetorReduzido[pos] = Convert.ToInt16(vetorExame[j] - vetorNormal[j]);
                     pos++;
@@ -778,21 +777,20 @@ namespace BusinessLogicLayer
             while (cont2 < vetorExame.Length)
             {
                 xy = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY
-                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%') - 1));
-                xy.Remove(1, xy.IndexOf('%'));
-                int y = Convert.ToInt32(xy);
+                int x = Convert.ToInt32(xy.Substring(0, xy.IndexOf('%')));
+                int y = Convert.ToInt32(xy.Remove(0, xy.IndexOf('%') + 1));
                 if (x > blind_p && x < (blind_p + 6) && y > blind_q && y < (blind_q + 10))//4,10 POSICOES DE COLUNA
                 {
-                    sw.WriteLine(sr.ReadLine() + "%-100");
+                    sw.WriteLine(xy + "%-100");
                 }
                 else
                 {
-                    sw.WriteLine(sr.ReadLine() + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2] - aux));
+                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2] - aux));
                 }
-                sw.Close();
-                sr.Close();
                 cont2++;
             }
+            sw.Close();
+            sr.Close();
             return txtReturn;
         }
 
@@ -810,13 +808,13 @@ namespace BusinessLogicLayer
             StreamReader sr = new StreamReader(exame);// lê de String do exame e cria uma do coordenadaXY.
             StreamWriter sw = new StreamWriter(coordenadasXY);
 
-            while (sr.ReadLine() != null) // tem que retir históico para salvar coordenadas xy corretas retirar todas % 
+            while (sr.Peek() != -1) // tem que retir históico para salvar coordenadas xy corretas retirar todas % 
             {
                 value = sr.ReadLine();
                 coordenadaExameXY = value.Substring(0, value.IndexOf('%'));
                 sw.Write(coordenadaExameXY);
-                value.Remove(0, value.IndexOf('%'));
-                sw.WriteLine(coordenadaExameXY + value.Substring(0, value.IndexOf('%') - 1));
+                value = value.Remove(0, value.IndexOf('%'));
+                sw.WriteLine(value.Substring(0, value.IndexOf('%', 1)));
             }
             sr.Close();
             sw.Close();
@@ -839,20 +837,20 @@ namespace BusinessLogicLayer
 
             // This call is what refreshes coordenadasXY.txt before the deviation methods open it,
             // which is why they all call NGetLimiar1 first.
-            NSetXY(Limiares);
-            StreamReader sr = new StreamReader(Limiares);
-            teste = new short[Limiares.Length];
+            NSetXY(exame);
+            StreamReader sr = new StreamReader(exame);
+            teste = new short[File.ReadLines(exame).Count()];
 
-            while (sr.ReadLine() != null)
+            for (int i = 0; sr.Peek() != -1; i++)
             {
                 h = sr.ReadLine();//copia uma linha do exame e carrega em h
-                h.Remove(0, h.IndexOf('%'));//remove a primeira parte de h
-                h.Remove(0, h.IndexOf('%'));//remove a segunda parte de h      
+                h = h.Remove(0, h.IndexOf('%') + 1);//remove a primeira parte de h
+                h = h.Remove(0, h.IndexOf('%') + 1);//remove a segunda parte de h      
                 if (h.IndexOf('%') > 0) //resultado da substring a partir do caractere '-'
-                    sw.WriteLine(Convert.ToUInt32(h.Substring(0, h.IndexOf('%') - 1)));
+                    sw.WriteLine(teste[i] = Convert.ToInt16(h.Substring(0, h.IndexOf('%'))));
                 else
                 {
-                    sw.WriteLine(Convert.ToUInt32(h));
+                    sw.WriteLine(teste[i] = Convert.ToInt16(h));
                 }
             }
             sw.Close();
