@@ -92,6 +92,19 @@ namespace Evsalia.Tests
             Assert.Equal("Central", Fixacao.FixacaoAtual);
         }
 
+        // H2: fixação pedida com o aparelho desconectado é enviada depois de reconectar
+        [Fact]
+        public async Task FixacaoPedidaSemConexaoEnviadaAoReconectar()
+        {
+            SpinWait.SpinUntil(() => Fluxo.listaComandoEnviar.Count == 0, 2000);
+            Fluxo.DispositivoDesconectado(Controlador);
+            Fixacao.FixacaoDiamante(dict);
+            Fluxo.DispositivoConectado(Controlador);
+            SpinWait.SpinUntil(() => Fluxo.thread == null, 1000);
+            var quadros = await Quadros(() => Fixacao.FixacaoDiamante(dict));
+            Assert.Equal(new[] { "\0i+0002", "\0b0001" }, quadros);
+        }
+
         // H3: cor, tamanho, atenuação do estímulo e PWM lido do arquivo e do aparelho
         [Fact]
         public async Task EstimuloCorTamanhoAtenuacaoEPWM()
@@ -130,6 +143,29 @@ namespace Evsalia.Tests
             Assert.Equal(450, Estimulo.UltimoTempoRespostaVista);
         }
 
+        // H4: pacote avulso do joystick antes da resposta de um comando assíncrono não conta como ela
+        [Fact]
+        public async Task PacoteAvulsoDoJoystickNaoAdiantaAsRespostas()
+        {
+            SpinWait.SpinUntil(() => Fluxo.listaComandoEnviar.Count == 0, 2000);
+            var respostas = (Queue<byte[]>)typeof(BelbelixHID).GetField("respostas", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var pacote = new byte[25];
+            Encoding.ASCII.GetBytes("\0P+0000+0000+00001").CopyTo(pacote, 0);
+            respostas.Enqueue(pacote);
+            // As respostas chegam quando o teste as lê, como as notificações do aparelho real
+            BelbelixHID.SetReadNotify(Controlador, false);
+            var firmware = Hardware.LerFirmware(dict);
+            SpinWait.SpinUntil(() => respostas.Count == 2, 1000);
+            Fluxo.LerDados(Controlador);
+            await Task.Delay(100);
+            Fluxo.LerDados(Controlador);
+            BelbelixHID.SetReadNotify(Controlador, true);
+            string versao = await firmware;
+            // Uma contagem adiantada não passa aos outros casos
+            Fluxo.ResetarFila();
+            Assert.Equal("1.0.2.0", versao);
+        }
+
         // H5: leitura dos sensores e procura do sensor esquerdo a partir das posições do arquivo
         [Fact]
         public async Task LeSensoresEProcuraSensor()
@@ -143,6 +179,15 @@ namespace Evsalia.Tests
             Assert.Equal(new[] { false, false, false, false, true }, lidos);
             Sensor.CarregaSensorIni('f');
             Assert.Equal("(-0397, +0113)", (await Sensor.ProcurarSensorLeft(dict)).ToString());
+        }
+
+        // H5: o aparelho não encontra o sensor de cima (longe demais da posição pedida)
+        [Fact]
+        public async Task ProcurarSensorUpNaoEncontradoLancaErro()
+        {
+            Sensor.Up = new EstSensor(7, 360, false);
+            await Assert.ThrowsAsync<System.NullReferenceException>(() => Sensor.ProcurarSensorUp());
+            Assert.Equal("(+0000, +0000)", Sensor.Up.Coordenada.ToString());
         }
 
         // H6: câmera encontrada, ligada, desligada e recorte da imagem

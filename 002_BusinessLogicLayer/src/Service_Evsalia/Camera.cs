@@ -22,6 +22,7 @@ namespace Service_Evsalia {
         public VideoCaptureDevice VideoDevice { get; set; }
         public int Tick { get; set; }
         private int position = 0;
+        private bool movendo = false;
 
         /// <summary>
         /// Inicia variaveis globais e procura por dispositivos de captura de vídeo.
@@ -38,7 +39,7 @@ namespace Service_Evsalia {
             VideoDevices = new FilterInfoCollection(FilterCategory.VideoInputDevice);
             // Tick is set to 1 only when at least one capture device exists. The dictionary is
             // never set by this constructor, so the error paths of StartCamera and StopCamera
-            // reach a null dictionary.
+            // give their messages untranslated.
             foreach(FilterInfo d in VideoDevices) {
                 if(d.MonikerString.Contains(monikerString))
                     VideoDevice = new VideoCaptureDevice(d.MonikerString);
@@ -52,14 +53,14 @@ namespace Service_Evsalia {
         public void StartCamera() {
             // VideoDevice must already be assigned; when it is null this line throws before the
             // message is built.
-            if(this.VideoDevice.IsRunning) throw new Exception(dictionary.getTranslation("A camera já está sendo usada."));
+            if(this.VideoDevice.IsRunning) throw new Exception(dictionary == null ? "A camera já está sendo usada." : dictionary.getTranslation("A camera já está sendo usada."));
             VideoDevice.Start();
         }
         /// <summary>
         /// Para a captura.
         /// </summary>
         public void StopCamera() {
-            if(VideoDevice == null) throw new Exception(dictionary.getTranslation("A camera não foi iniciada."));
+            if(VideoDevice == null) throw new Exception(dictionary == null ? "A camera não foi iniciada." : dictionary.getTranslation("A camera não foi iniciada."));
             // Signals the capture thread to stop and waits for it before the final Stop call.
             VideoDevice.SignalToStop();
             VideoDevice.WaitForStop();
@@ -99,13 +100,15 @@ namespace Service_Evsalia {
         /// </summary>
         async private Task ChangeRegionCamera() {
             // Runs until StopMovimment sets Stoped, moving position by Tick every 10 ms. Calling
-            // Up or Down while a loop is already running starts a second loop, so the window then
-            // moves faster.
+            // Up or Down while a loop is already running only changes its direction.
+            if(movendo) return;
+            movendo = true;
             while(StatusMov!=Movimment.Stoped) {
                 if(StatusMov==Movimment.GoingUp) position -= Tick;
                 else position += Tick;
                 await Task.Delay(10);
             }
+            movendo = false;
         }
 
         /// <summary>

@@ -4,8 +4,8 @@ using DataAccessLayer;
 namespace Service_Evsalia
 {
     /// <summary>
-    /// Tracks the fixation light last requested. The state is static, so all instances and
-    /// subscribers share it.
+    /// Tracks the fixation light last sent to the device. The state is static, so all instances
+    /// and subscribers share it.
     /// </summary>
     public class Fixacao : INotifyPropertyChanged
     {
@@ -35,9 +35,9 @@ namespace Service_Evsalia
             if (!dictionary.compareAtEveryLanguage(fixacaoAtual, "Central"))
             {
                 Fluxo.EnviarComando(new byte[] { 0x00, 0x69, 0x2B, 0x30, 0x30, 0x30, 0x31 });
-                // Recorded after the command is handed to Fluxo, which queues it only while
-                // connected.
-                FixacaoAtual = translate;
+                // Recorded only while connected, as Fluxo queues the command only then;
+                // otherwise the next call sends it again.
+                if (Fluxo.Conexao) FixacaoAtual = translate;
             }
         }
 
@@ -50,7 +50,7 @@ namespace Service_Evsalia
             if (!dictionary.compareAtEveryLanguage(fixacaoAtual, "Diamante"))
             {
                 Fluxo.EnviarComando(new byte[] { 0x00, 0x69, 0x2B, 0x30, 0x30, 0x30, 0x32 });
-                FixacaoAtual = translate;
+                if (Fluxo.Conexao) FixacaoAtual = translate;
             }
         }
 
@@ -63,7 +63,7 @@ namespace Service_Evsalia
             if (!dictionary.compareAtEveryLanguage(fixacaoAtual, "Lateral Esquerdo"))
             {
                 Fluxo.EnviarComando(new byte[] { 0x00, 0x69, 0x2B, 0x30, 0x30, 0x30, 0x34 });
-                FixacaoAtual = translate;
+                if (Fluxo.Conexao) FixacaoAtual = translate;
             }
         }
 
@@ -76,7 +76,7 @@ namespace Service_Evsalia
             if (!dictionary.compareAtEveryLanguage(fixacaoAtual, "Lateral Direito"))
             {
                 Fluxo.EnviarComando(new byte[] { 0x00, 0x69, 0x2B, 0x30, 0x30, 0x30, 0x35 });
-                FixacaoAtual = translate;
+                if (Fluxo.Conexao) FixacaoAtual = translate;
             }
         }
 
@@ -86,7 +86,7 @@ namespace Service_Evsalia
             if (!dictionary.compareAtEveryLanguage(fixacaoAtual, "Apagado"))
             {
                 Fluxo.EnviarComando(new byte[] { 0x00, 0x69, 0x2B, 0x30, 0x30, 0x30, 0x33 });
-                FixacaoAtual = translate;
+                if (Fluxo.Conexao) FixacaoAtual = translate;
             }
         }
 

@@ -36,8 +36,8 @@ namespace Service_Evsalia
         public static List<byte[]> listaComandosEnviarAsync = new List<byte[]>();
 
         /// <summary>
-        /// Counts recognised replies, starting at -1. The first reply makes it 0, which matches the
-        /// first async command's index.
+        /// Counts replies to async commands, starting at -1. The first such reply makes it 0, which
+        /// matches the first async command's index.
         /// </summary>
         private static int indiceRecebido = -1;
         private static byte[] ultimoComandoRcb;
@@ -60,7 +60,7 @@ namespace Service_Evsalia
         public static bool Conexao
         {
             get { return conectado; }
-            set { conectado = false; }
+            set { conectado = value; }
         }
         public static byte[] UltimoComandoRcb
         {
@@ -201,10 +201,15 @@ namespace Service_Evsalia
                         Thread.Sleep(25);
                     }
                     cronometro.Stop();
-                    // A timeout stops the worker unless offline or paused. In those modes the
-                    // command is dropped and the next one is sent.
+                    // A timeout drops the command and stops the worker unless offline or paused;
+                    // the next command starts a new one. In those modes the next one is sent at
+                    // once.
                     if (cronometro.ElapsedMilliseconds >= timeout && !modoOffline && !pause)
+                    {
+                        listaComandoEnviar.RemoveAt(0);
+                        thread = null;
                         throw new TimeoutException("Runtime PIC.");
+                    }
                     listaComandoEnviar.RemoveAt(0);
                 }
                 thread = null;
@@ -278,7 +283,12 @@ namespace Service_Evsalia
         private static void FiltrarResposta(byte[] resposta)
         {
             // Byte 1 holds the reply type. Only the listed types (P, p, H, N, V, f, b, ?) count as
-            // answers to an async command.
+            // answers to an async command, and only when the next awaited async command has that
+            // type and has been sent (it no longer waits behind another command), so replies to
+            // fire-and-forget commands and unsolicited joystick packets do not advance
+            // indiceRecebido.
+            byte[] aguardado = indiceRecebido + 1 < listaComandosEnviarAsync.Count ? listaComandosEnviarAsync[indiceRecebido + 1] : null;
+            bool respostaAsync = aguardado != null && aguardado[1] == resposta[1] && listaComandoEnviar.IndexOf(aguardado) <= 0;
             switch (resposta[1])
             {
                 case 0x50://'P':
@@ -307,39 +317,39 @@ namespace Service_Evsalia
                     }
                     respostaJoystick = true;
                     haDados = true;
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     break;
                 case 0x70://'p':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
                 case 0x48://'H':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
 
                 case 0x4E://'N':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
 
                 case 0x56://'V':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
 
                 case 0x66://'f':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
 
                 case 0x62://'b':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
 
                 case 0x3F://'?':
-                    indiceRecebido++;
+                    if (respostaAsync) indiceRecebido++;
                     haDados = true;
                     break;
             }

@@ -286,8 +286,6 @@ namespace Service_Evsalia
             byte[] passosRy = new byte[5];
             int passosX = 0;
             int passosY = 0;
-            // Up has no 'N' branch and takes no dictionary, so a failed search returns the old
-            // coordinate without throwing.
             if (retorno[13] == (byte)'S') //Deu certo
             {
                 Array.Copy(retorno, 14, passosRx, 0, 5);
@@ -295,6 +293,12 @@ namespace Service_Evsalia
                 passosX = Convert.ToInt32(Encoding.UTF8.GetString(passosRx));
                 passosY = Convert.ToInt32(Encoding.UTF8.GetString(passosRy));
                 sensorUP.Coordenada = new Coordenada(sensorUP.Coordenada.X + passosX, sensorUP.Coordenada.Y + passosY);
+            }
+            else if (retorno[13] == (byte)'N') //Deu erro
+            {
+                // Up takes no dictionary, so the message is not translated.
+                sensorUP.Coordenada = new Coordenada(0, 0);
+                throw new NullReferenceException("Não foi possível localizar o sensor UP");
             }
             await SistemaProjecao.ResetarMotores();
             return sensorUP.Coordenada;

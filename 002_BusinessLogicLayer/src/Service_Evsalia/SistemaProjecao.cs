@@ -58,14 +58,17 @@ namespace Service_Evsalia
 
             try
             {
-                // Updates the tracked position before sending; if the send then fails, the tracked
-                // position has already moved.
+                // Updates the tracked position before sending; if the send then times out, the
+                // step is taken back below.
                 posicao = CalculaPosicaoInc(posicaoFinal, dictionary);
                 OnMovimento();                
                 byte[] enviar = CriarByteEnviar( posicaoFinal);
                 // Byte 17 is the stimulus flag: '0' moves without showing light.
                 enviar[17] = (byte)'0';
-                await Fluxo.EnviarAsync(enviar);
+                byte[] resp = await Fluxo.EnviarAsync(enviar);
+                // The "ERRO" marker means the device did not move, so the tracked position steps
+                // back.
+                if (resp != null && resp[0] == 'E' && resp[1] == 'R' && resp[2] == 'R' && resp[3] == 'O') { CalculaPosicaoInc(new Coordenada(-posicaoFinal.X, -posicaoFinal.Y), dictionary); OnMovimento(); }
             }
             catch (Exception e)
             {
@@ -113,8 +116,9 @@ namespace Service_Evsalia
                 enviar[17] = (byte)'1';
 
                 byte[] resp = await Fluxo.EnviarAsync(enviar);
-                // A reply starting "ERRO" means the device rejected the request at this intensity.
-                if (resp[0] == 'E' && resp[1] == 'R' && resp[2] == 'R' && resp[3] == 'O') return 1; //Passou dos limites... Diminuir intensidade
+                // A reply starting "ERRO" means the device rejected the request at this intensity
+                // or did not answer; it did not move, so the tracked position steps back.
+                if (resp[0] == 'E' && resp[1] == 'R' && resp[2] == 'R' && resp[3] == 'O') { CalculaPosicaoInc(new Coordenada(-posicaoFinal.X, -posicaoFinal.Y), dictionary); OnMovimento(); return 1; } //Passou dos limites... Diminuir intensidade
                 else return 0;
             }
             catch (TimeoutException e)
