@@ -351,24 +351,25 @@ namespace BusinessLogicLayer
         #region somatoria
         /// <summary>
         /// A zone fails only when both its upper and lower halves score above 1.2% of the
-        /// reference. The percentage is taken in float, so 30 * 100 / 2000 gives 1.5, which counts.
+        /// reference. The percentage is taken in decimal, so 30 * 100 / 2000 gives 1.5, which
+        /// counts.
         /// </summary>
         public bool sum()
         {
-            float confianca = 1.2f;                //valores ajustados depois de testes
-            if ((SomatoriaProbabilidadeLimiaresPaciente(A1Sup) * 100f / SumLimBase01(A1Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A1Inf) * 100f) / SumLimBase01(A1Inf) > confianca))
+            decimal confianca = 1.2m;                //valores ajustados depois de testes
+            if ((SomatoriaProbabilidadeLimiaresPaciente(A1Sup) * 100m / SumLimBase01(A1Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A1Inf) * 100m) / SumLimBase01(A1Inf) > confianca))
                 return true;
 
-            else if ((SomatoriaProbabilidadeLimiaresPaciente(A2Sup) * 100f / SumLimBase01(A2Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A2Inf) * 100f) / SumLimBase01(A2Inf) > confianca))
+            else if ((SomatoriaProbabilidadeLimiaresPaciente(A2Sup) * 100m / SumLimBase01(A2Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A2Inf) * 100m) / SumLimBase01(A2Inf) > confianca))
                 return true;
 
-            else if ((SomatoriaProbabilidadeLimiaresPaciente(A3Sup) * 100f / SumLimBase01(A3Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A3Inf) * 100f) / SumLimBase01(A3Inf) > confianca))
+            else if ((SomatoriaProbabilidadeLimiaresPaciente(A3Sup) * 100m / SumLimBase01(A3Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A3Inf) * 100m) / SumLimBase01(A3Inf) > confianca))
                 return true;
 
-            else if ((SomatoriaProbabilidadeLimiaresPaciente(A4Sup) * 100f / SumLimBase01(A4Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A4Inf) * 100f) / SumLimBase01(A4Inf) > confianca))
+            else if ((SomatoriaProbabilidadeLimiaresPaciente(A4Sup) * 100m / SumLimBase01(A4Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A4Inf) * 100m) / SumLimBase01(A4Inf) > confianca))
                 return true;
 
-            else if ((SomatoriaProbabilidadeLimiaresPaciente(A5Sup) * 100f / SumLimBase01(A5Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A5Inf) * 100f) / SumLimBase01(A5Inf) > confianca))
+            else if ((SomatoriaProbabilidadeLimiaresPaciente(A5Sup) * 100m / SumLimBase01(A5Sup) > confianca) && ((SomatoriaProbabilidadeLimiaresPaciente(A5Inf) * 100m) / SumLimBase01(A5Inf) > confianca))
                 return true;
 
             else
