@@ -19,7 +19,7 @@ pg() { runuser -u postgres -- psql -qtAX -v ON_ERROR_STOP=1 -c "$1"; }
 [ "$(pg "SELECT 1 FROM pg_database WHERE datname = 'dbevsalia'")" = 1 ] ||
     pg "CREATE DATABASE dbevsalia OWNER evsalia ENCODING 'UTF8' TEMPLATE template0 LC_COLLATE 'C' LC_CTYPE 'C'" || exit 1
 PGPASSWORD=evsalia PGOPTIONS='-c client_min_messages=warning' psql -qX -v ON_ERROR_STOP=1 -h localhost -U evsalia \
-    -d dbevsalia -c 'DROP SCHEMA IF EXISTS dbo CASCADE' -f 003_DataAccessLayer/DBEvsalia.sql >/dev/null || exit 1
+    -d dbevsalia -c 'DROP SCHEMA IF EXISTS dbo CASCADE' -f DataAccessLayer/DBEvsalia.sql >/dev/null || exit 1
 
 dotnet build Evsalia.sln -nologo -v q || exit 1
 
