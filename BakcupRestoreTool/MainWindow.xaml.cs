@@ -21,7 +21,6 @@ namespace BakcupRestoreTool
         private void buttonBackup_Click(object sender, RoutedEventArgs e)
         {
             var folder = new System.Windows.Forms.FolderBrowserDialog();
-            var datafile = Directory.GetCurrentDirectory() + @"\DBEvsalia.mdf";
             // Cancelling the dialog does nothing; only the chosen folder path is passed on.
             if (folder.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -41,7 +40,6 @@ namespace BakcupRestoreTool
         private void buttonRestore_Click(object sender, RoutedEventArgs e)
         {
             var folder = new System.Windows.Forms.FolderBrowserDialog();
-            var datafile = Directory.GetCurrentDirectory();
             if (folder.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 var pathdest = folder.SelectedPath;
@@ -88,7 +86,7 @@ namespace BakcupRestoreTool
         /// </summary>
         private void window_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.Key == Key.K))
+            if (e.Key == Key.K)
             {
                 // Swapping these entries repaints the window only because the XAML binds both
                 // brushes with DynamicResource; a StaticResource binding would keep the old brush.
@@ -96,28 +94,28 @@ namespace BakcupRestoreTool
                 Resources["corSecundaria"] = Brushes.DarkSlateGray;
                 return;
                 
-            } else if ((e.Key == Key.P))
+            } else if (e.Key == Key.P)
             {
                 Resources["corPrimaria"] = Brushes.Black;
                 Resources["corSecundaria"] = Brushes.DarkGoldenrod;
                 return;
                 
             }
-            else if ((e.Key == Key.L))
+            else if (e.Key == Key.L)
             {
                 Resources["corPrimaria"] = Brushes.DarkGreen;
                 Resources["corSecundaria"] = Brushes.Black;
                 return;
                 
             }
-            else if ((e.Key == Key.S))
+            else if (e.Key == Key.S)
             {
                 Resources["corPrimaria"] = Brushes.LimeGreen;
                 Resources["corSecundaria"] = Brushes.LightBlue;
                 return;
                 
             }
-            else if ((e.Key == Key.A))
+            else if (e.Key == Key.A)
             {
                 AllEaster();
                 return;
