@@ -62,7 +62,6 @@ namespace EvsaliaHelpV2
                 {
                     if (textboxProcurar.Text.Length > 0)
                     {
-                        TextRange myTextRange = new TextRange(flowDocument.ContentStart, flowDocument.ContentEnd);
                         string searchText = textboxProcurar.Text;
                         TextPointer position = flowDocument.ContentStart;
 
@@ -166,7 +165,7 @@ namespace EvsaliaHelpV2
 
         }
 
-        private void lblBakcupRestauracao_MouseDown(object sender, MouseButtonEventArgs e)
+        private void lblBackupRestauracao_MouseDown(object sender, MouseButtonEventArgs e)
         {
             this.mainFrame.Navigate(new Uri("/Pages/BackupRestore.xaml", UriKind.Relative));
             AlterarCursor();
