@@ -101,7 +101,7 @@ namespace Service_Evsalia
             {
                 // This reply is discarded; LerSensores sends a second read and raises events for
                 // all five sensors, not just this one.
-                byte[] recebido = await EnviaComandoLer();
+                await EnviaComandoLer();
                 await LerSensores();
             }
             catch (TimeoutException)
@@ -118,7 +118,7 @@ namespace Service_Evsalia
         {
             try
             {
-                byte[] recebido = await EnviaComandoLer();
+                await EnviaComandoLer();
                 await LerSensores();
             }
             catch (TimeoutException)
@@ -133,7 +133,7 @@ namespace Service_Evsalia
         {
             try
             {
-                byte[] recebido = await EnviaComandoLer();
+                await EnviaComandoLer();
                 await LerSensores();
             }
             catch (TimeoutException)
@@ -151,7 +151,7 @@ namespace Service_Evsalia
         {
             try
             {
-                byte[] recebido = await EnviaComandoLer();
+                await EnviaComandoLer();
                 await LerSensores();
             }
             catch (TimeoutException)
@@ -167,7 +167,7 @@ namespace Service_Evsalia
         {
             try
             {
-                byte[] recebido = await EnviaComandoLer();
+                await EnviaComandoLer();
                 await LerSensores();
             }
             catch (TimeoutException)
