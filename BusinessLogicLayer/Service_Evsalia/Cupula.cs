@@ -97,11 +97,11 @@ namespace Service_Evsalia {
         /// </summary>
         static public void CorAmarela(int intensidade) {
             byte[] COLOR = new byte[] { 0x00, 0x79, 0x2B, 0x30, 0x30, 0x30, 0x30 };
-            byte[] A = ConverterIntensidade(intensidade);
+            byte[] digitos = ConverterIntensidade(intensidade);
 
             // The four digits overwrite the ASCII zero placeholders at indexes 3 to 6 of the
             // command.
-            Array.Copy(A, 0, COLOR, 3, A.Length);
+            Array.Copy(digitos, 0, COLOR, 3, digitos.Length);
             CorAtual = "Amarela";
             Fluxo.EnviarComando(COLOR);
         }
@@ -111,9 +111,9 @@ namespace Service_Evsalia {
         /// </summary>
         static public void CorBranca(int intensidade) {
             byte[] COLOR = new byte[] { 0x00, 0x42, 0x2B, 0x30, 0x30, 0x30, 0x30 };
-            byte[] A = ConverterIntensidade(intensidade);
+            byte[] digitos = ConverterIntensidade(intensidade);
 
-            Array.Copy(A, 0, COLOR, 3, A.Length);
+            Array.Copy(digitos, 0, COLOR, 3, digitos.Length);
             CorAtual = "Branca";
             Fluxo.EnviarComando(COLOR);
         }
