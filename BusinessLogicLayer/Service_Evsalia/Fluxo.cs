@@ -259,7 +259,7 @@ namespace Service_Evsalia
         }
         public static void LerDados(uint In_handle)
         {
-            byte[] dados = new byte[25];
+            byte[] dados;
             if (BelbelixHID.Read(In_handle, out dados))
             {
                 OnLido(dados);
