@@ -197,9 +197,8 @@ namespace DataAccessLayer
 
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
 
-            EXAMES eXAMES = new EXAMES();
             var exame = from exames in evsaliaDB.EXAMES where exames.IDPACIENTE == idPaciente orderby exames.ID select exames;
-            eXAMES = exame.First();
+            EXAMES eXAMES = exame.First();
 
         }
 
@@ -402,7 +401,7 @@ namespace DataAccessLayer
             // The column is converted to char in the query, so only a single character is
             // returned.
             var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (char)exames.MONITORAMC;
-            char exame = (char)buscaExame.Single();
+            char exame = buscaExame.Single();
 
             return exame;
         }
@@ -579,7 +578,7 @@ namespace DataAccessLayer
         public string ESelectFlutuacao()
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
-            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select (string)exames.FLUTUACAO;
+            var buscaExame = from exames in evsaliaDB.EXAMES where exames.ID == ID select exames.FLUTUACAO;
             var exame = buscaExame.Single();
 
             return exame;
@@ -834,10 +833,10 @@ namespace DataAccessLayer
             exameDataClass.FP = eXAMES.FP;
             exameDataClass.TotalPonto = eXAMES.TOTALPONTOS.Value;
             exameDataClass.Flutuacao = eXAMES.FLUTUACAO.ToString();
-            exameDataClass.MD = (Double)eXAMES.MD.Value;
-            exameDataClass.PSD = (Double)eXAMES.PSD.Value;
-            exameDataClass.SF = (Double)eXAMES.SF.Value;
-            exameDataClass.CPSD = (Double)eXAMES.CPSD.Value;
+            exameDataClass.MD = eXAMES.MD.Value;
+            exameDataClass.PSD = eXAMES.PSD.Value;
+            exameDataClass.SF = eXAMES.SF.Value;
+            exameDataClass.CPSD = eXAMES.CPSD.Value;
             exameDataClass.GHT = eXAMES.GHT;
             exameDataClass.Background = eXAMES.BACKGROUND;
             exameDataClass.FileXYZ = eXAMES.FILEXYZ;
@@ -869,10 +868,10 @@ namespace DataAccessLayer
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
             // Doctor names in alphabetical order, as offered to the user. The name chosen is later
             // turned back into an ID by ESelectIDMedicoByNome.
-            var exames = from Medicos in evsaliaDB.MEDICOS orderby Medicos.NOME select Medicos.NOME;
-            List<string> listExames = exames.ToList();
+            var medicos = from Medicos in evsaliaDB.MEDICOS orderby Medicos.NOME select Medicos.NOME;
+            List<string> listMedicos = medicos.ToList();
 
-            return listExames;
+            return listMedicos;
         }
 
 
@@ -886,11 +885,11 @@ namespace DataAccessLayer
         {
             DataClassesEvsaliaDataContext evsaliaDB = new DataClassesEvsaliaDataContext();
 
-            var numFichaBusca = from Medico in evsaliaDB.MEDICOS where Medico.NOME == nomeBusca select Medico.ID;
+            var buscaIdMedico = from Medico in evsaliaDB.MEDICOS where Medico.NOME == nomeBusca select Medico.ID;
 
-            var numFichaBusca1 = numFichaBusca.First();
+            var idMedico = buscaIdMedico.First();
 
-            return numFichaBusca1;
+            return idMedico;
         }
 
         public int ESelectLastID()
@@ -1146,18 +1145,15 @@ namespace DataAccessLayer
         /// </summary>
         private Binary ConverterVetorEmBinary(short[] vetor)
         {
-            Binary vetorBinary;
-
             if (vetor == null)
             {
-                vetorBinary = null;
                 return null;
             }
 
             byte[] byteArray = new byte[vetor.Length * sizeof(short)];
             Buffer.BlockCopy(vetor, 0, byteArray, 0, byteArray.Length);
 
-            return vetorBinary = new Binary(byteArray);
+            return new Binary(byteArray);
         }
 
         /// <summary>
@@ -1180,13 +1176,11 @@ namespace DataAccessLayer
         /// </summary>
         public List<string> ConverterBinaryEmListString(Binary binary)
         {
-            List<string> listString = new List<string>();
-
             // Splitting always yields at least one item, so zero bytes come back as a list holding
             // one empty string, not as an empty list. A null Binary throws here.
             string strBytes = System.Text.Encoding.ASCII.GetString(binary.ToArray());
 
-            return listString = strBytes.Split('|').ToList();
+            return strBytes.Split('|').ToList();
 
         }
 
