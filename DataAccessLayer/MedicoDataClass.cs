@@ -66,11 +66,10 @@ namespace DataAccessLayer
         public void MUpdateByID(int id, string nome, string crm)
         {
             var ctx = new DataClassesEvsaliaDataContext();
-            var medico = new MEDICOS();
 
             // Single throws if no physician has this id, so a missing id fails before
             // UPDATEMEDICOBYID runs.
-            medico = ctx.MEDICOS.Where(medico_ => medico_.ID == id).Single();
+            var medico = ctx.MEDICOS.Where(medico_ => medico_.ID == id).Single();
 
             ctx.UPDATEMEDICOBYID(medico.ID, nome, crm);
             ctx.SubmitChanges();
@@ -87,11 +86,10 @@ namespace DataAccessLayer
         public void MDeleteByID(int id)
         {
             var ctx = new DataClassesEvsaliaDataContext();
-            var medico = new MEDICOS();
 
             // Single throws if no physician has this id, so a missing id fails before
             // DELETEMEDICOBYID runs.
-            medico = ctx.MEDICOS.Where(medico_ => medico_.ID == id).Single();
+            var medico = ctx.MEDICOS.Where(medico_ => medico_.ID == id).Single();
 
             ctx.DELETEMEDICOBYID(medico.ID);
             ctx.SubmitChanges();
@@ -116,9 +114,9 @@ namespace DataAccessLayer
                  from medico in ctx.MEDICOS
                  select medico;
 
-            var query2 = query.ToList();
+            var listMedicos = query.ToList();
 
-            return query2;
+            return listMedicos;
         }
         #endregion
 
@@ -135,9 +133,9 @@ namespace DataAccessLayer
                  from medico in ctx.MEDICOS
                  select medico.ID;
 
-            var query2 = query.ToList();
+            var listIDs = query.ToList();
 
-            return query2;
+            return listIDs;
         }
         #endregion
 
@@ -150,9 +148,9 @@ namespace DataAccessLayer
                  from medico in ctx.MEDICOS
                  select medico.NOME;
 
-            var query2 = query.ToList();
+            var listNomes = query.ToList();
 
-            return query2;
+            return listNomes;
         }
         #endregion
 
@@ -165,9 +163,9 @@ namespace DataAccessLayer
                  from medico in ctx.MEDICOS
                  select medico.CRM;
 
-            var query2 = query.ToList();
+            var listCRMs = query.ToList();
 
-            return query2;
+            return listCRMs;
         }
 
         /// <summary>
@@ -194,7 +192,6 @@ namespace DataAccessLayer
         public bool MCanDeleteMedico(int iD)
         {
             var ctx = new DataClassesEvsaliaDataContext();
-            var pertence = new PERTENCE();
 
             var query = from pertence_ in ctx.PERTENCEs
                             where pertence_.IDMEDICO == iD
