@@ -59,7 +59,6 @@ namespace DataAccessLayer
 		public void PInsert(String nome, DateTime dataNascimento, string cPF, int numFicha, int iDade)
 		{
 			var context = new DataClassesEvsaliaDataContext();
-			PacienteDataClass Paciente = new PacienteDataClass();
 
 			PACIENTES paciente = new PACIENTES();
 			paciente.NUMFICHA = numFicha;
@@ -75,7 +74,6 @@ namespace DataAccessLayer
 		public void PUpdateBYID(int id, string nome, DateTime dataNascimento, string cpf, int numFicha, int idade)
 		{
 			var context = new DataClassesEvsaliaDataContext();
-			PACIENTES paciente = new PACIENTES();
 
 			IQueryable<PACIENTES> queryablePaciente = from Paciente in context.PACIENTES
 													  where Paciente.ID == id
@@ -83,7 +81,7 @@ namespace DataAccessLayer
 
 			// Single throws when no patient has this ID, so the stored procedure only runs for an
 			// existing row.
-			paciente = queryablePaciente.Single();
+			PACIENTES paciente = queryablePaciente.Single();
 
 			context.UPDATEPACIENTEBYID(paciente.ID, nome, dataNascimento, cpf, numFicha, (decimal)idade);
 			context.SubmitChanges();
@@ -194,13 +192,12 @@ namespace DataAccessLayer
 		public void SelectLast()
 		{
 			var context = new DataClassesEvsaliaDataContext();
-			PACIENTES paciente = new PACIENTES();
 
 			var queryable = from Paciente in context.PACIENTES
 							orderby Paciente.ID
 							select Paciente;
 
-			paciente = queryable.Last();
+			PACIENTES paciente = queryable.Last();
 		}
 
 		public void PSelectOrderByID()
