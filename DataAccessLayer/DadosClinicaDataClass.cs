@@ -60,12 +60,10 @@ namespace DataAccessLayer
         public void DUpdate(string nome, string endereco, string telefone, string cidest, byte[] logo)
         {
             DataClassesEvsaliaDataContext dc = new DataClassesEvsaliaDataContext();
-            DADOSCLINICA dados = new DADOSCLINICA();
 
             //----------------------------------------------------------
             // Modificar Campos
             //----------------------------------------------------------
-            var selecionar = from dadosclinica in dc.DADOSCLINICAs select dados;
             dc.UPDATEDADOSCLINICA(nome, endereco, telefone, cidest, logo);
             dc.SubmitChanges();
         }
@@ -95,8 +93,8 @@ namespace DataAccessLayer
             DataClassesEvsaliaDataContext dc = new DataClassesEvsaliaDataContext();
             // Get Telefone Field Data
             var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.TELEFONE;
-            var clinicaNome = query.ToList();
-            return clinicaNome;
+            var clinicaTelefone = query.ToList();
+            return clinicaTelefone;
         }
 
         // Selects de clinica
@@ -106,8 +104,8 @@ namespace DataAccessLayer
             DataClassesEvsaliaDataContext dc = new DataClassesEvsaliaDataContext();
             // Get CidadeEstado Field Data
             var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.CIDADEESTADO;
-            var clinicaNome = query.ToList();
-            return clinicaNome;
+            var clinicaCidadeEstado = query.ToList();
+            return clinicaCidadeEstado;
         }
 
         // Selects de clinica
@@ -116,8 +114,8 @@ namespace DataAccessLayer
             // Dados Classe
             DataClassesEvsaliaDataContext dc = new DataClassesEvsaliaDataContext();
             var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.ENDERECO;
-            var clinicaNome = query.ToList();
-            return clinicaNome;
+            var clinicaEndereco = query.ToList();
+            return clinicaEndereco;
         }
 
         // Selects de clinica
@@ -129,14 +127,13 @@ namespace DataAccessLayer
             var query = from dadosClinica in dc.DADOSCLINICAs select dadosClinica.LOGOCLINICA;
             // Entries are System.Data.Linq.Binary rather than byte[]; callers call ToArray() on an
             // entry to get the image bytes.
-            var clinicaNome = query.ToList();
-            return clinicaNome;
+            var clinicaLogo = query.ToList();
+            return clinicaLogo;
         }
 
         public byte[] DSelectBlobStrea()
         {
-            byte[] dadosClinicaBlobArray = null;
-            return dadosClinicaBlobArray;
+            return null;
         }
 
         /// <summary>
