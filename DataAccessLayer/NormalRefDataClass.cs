@@ -125,7 +125,7 @@ namespace DataAccessLayer
         public short[] NLoadNormalRef(byte idade, string corEstimulo)
         {
             // Keeps the caller's age, because idade is raised to 10 below for younger patients.
-            var t = idade;
+            var idadeOriginal = idade;
             var listNormalRef = new List<string>();
             // There is no table below age 10, so ages 0–9 use the age-10 table. A byte is never
             // negative, so the lower bound always holds.
@@ -142,7 +142,6 @@ namespace DataAccessLayer
             try
             {
                 var ctx = new DataClassesEvsaliaDataContext();
-                var normalRef = new NORMALREF();
 
                 // The highest stored age not above the requested one wins. For example, age 47
                 // loads the 40 row and age 5 loads the 10 row. If no row qualifies, First throws.
@@ -164,8 +163,8 @@ namespace DataAccessLayer
             }
 
             // Only under-10 ages are recorded in Idade, and they keep the unclamped value.
-            if (t < 10)
-                Idade = t;
+            if (idadeOriginal < 10)
+                Idade = idadeOriginal;
 
 
             return Arquivo2;
@@ -214,10 +213,9 @@ namespace DataAccessLayer
         /// </summary>
         public List<string> ConverterBinaryEmListString(Binary binary)
         {
-            var listaNormalRef = new List<string>();
             var converterStrBinary = Encoding.ASCII.GetString(binary.ToArray());
 
-            return listaNormalRef = converterStrBinary.Split('|').ToList();
+            return converterStrBinary.Split('|').ToList();
         }
         #region Criando List NormalRef Evsalia White
         /// <summary>
