@@ -53,13 +53,13 @@ namespace BusinessLogicLayer
             X = pn[0];
             Y = pn[1];            
             float x0 = 1.1f;    //coordenadas da origem do grafico na tela
-            float y0 = 1.9f;
-            float x1 = 1.1f;    //escalonamento 
+            float y0 = 1.1f;
+            float x1 = 1.9f;    //escalonamento 
             float y1 = 1.6f;
             // For example with X = 0 and a width of 400: 1.1 × 200 = 220 px. Y is negated because
             // screen y grows downward.
-            X = (x0 + y0 * X) * sizePicture.Width / 2;
-            Y = (x1 - y1 * Y) * sizePicture.Height / 2;
+            X = (x0 + x1 * X) * sizePicture.Width / 2;
+            Y = (y0 - y1 * Y) * sizePicture.Height / 2;
         }
     }
 }
