@@ -60,10 +60,10 @@ namespace BusinessLogicLayer
             Point3[,] ptArrOriginal = new Point3[ptArr.GetLength(0), ptArr.GetLength(1)];                      
 
             //Transforming points
-            float level = 0;
+            float zmin = 0;
             // Colour scale range is fixed at 0 to 40 here and in AddColorBar, so map and bar
             // agree.
-            float zInterp = 40;
+            float zmax = 40;
             for (int i = 0; i < ptArr.GetLength(0); i++)
                 for (int j = 0; j < ptArr.GetLength(1); j++)
                 {
@@ -97,7 +97,7 @@ namespace BusinessLogicLayer
                         {
                             // Shading is done before the outline so the outline stays visible on
                             // top.
-                            Interp(sizePictureBox, g, cs, m, pta, level, zInterp, 1);
+                            Interp(sizePictureBox, g, cs, m, pta, zmin, zmax, 1);
 
                             //Linhas
                             pfa[0] = new PointF(ptArr[fi, j].X, ptArr[fi, j].Y);
