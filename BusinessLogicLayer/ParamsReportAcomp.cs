@@ -218,12 +218,12 @@ namespace BusinessLogicLayer
                 //Nova modificação do 5.1
                 int w = 200;
                 int h = 200;
-                Bitmap listCProcessed0 = new Bitmap(w, h);
+                Bitmap bitmapDados = new Bitmap(w, h);
                 // Eight text rows share the 200 px height: 200 / 8 = 25 px per row, integer
                 // division.
                 float lineHeight = h / 8;
                 Font myfont = new Font("Arial", 16, FontStyle.Regular);
-                Graphics g = Graphics.FromImage(listCProcessed0);
+                Graphics g = Graphics.FromImage(bitmapDados);
                 g.Clear(Color.White);
                 g.DrawString(dictionary.getTranslation("Data:") + " " + exame.Data.ToShortDateString(), myfont, Brushes.Black, new PointF(0, lineHeight * 0));
                 g.DrawString(dictionary.getTranslation("F. Neg: ") + exame.FN, myfont, Brushes.Black, new PointF(0, lineHeight * 1));
@@ -238,7 +238,7 @@ namespace BusinessLogicLayer
                 g.Dispose();
                 myfont.Dispose();
                 
-                dadosExames.Add(listCProcessed0);
+                dadosExames.Add(bitmapDados);
                 /***************************************************************************/
 
                 Bitmap bitmap = new Bitmap(w, h);
@@ -309,7 +309,7 @@ namespace BusinessLogicLayer
                     case TipoMapaEstatistico.Bitmap:
                         Mapa2d mapa = new MapaEstatistico(bitmapTotal.Size, listTotal.ToArray(), Dados.DadosExame, list,dictionary);
                         bitmapTotal.Dispose();
-                        bitmapTotal = (Bitmap)mapa.DesenharMapa();
+                        bitmapTotal = mapa.DesenharMapa();
                         break;
                 }
 
