@@ -65,7 +65,7 @@ namespace BusinessLogicLayer
         {
             // Footer height over 10, times 1.5, capped at 14: a 60 px footer gives 9 pt, 100 px or
             // more gives 14 pt.
-            Font trendLabel = new Font("Arial", ((float)FooterHeight/10)<10? ((float)FooterHeight/10)*1.5f: 14, FontStyle.Bold);
+            Font trendLabel = new Font("Arial", (FooterHeight/10)<10? (FooterHeight/10)*1.5f: 14, FontStyle.Bold);
             // The height of a sample label sets the baseline, so the warning sits where the slope
             // label would.
             graphics.DrawString(dictionary.getTranslation("Dados insuficientes para calcular."), trendLabel, Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
@@ -112,7 +112,7 @@ namespace BusinessLogicLayer
             // A NaN slope is printed as 0.
             if (float.IsNaN(slope))
                 slope = 0;
-            Font trendLabel = new Font("Arial", ((float)FooterHeight / 10) < 10 ? ((float)FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
+            Font trendLabel = new Font("Arial", (FooterHeight / 10) < 10 ? (FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
             // Zero or rising slopes print in blue, falling ones in red.
             graphics.DrawString(dictionary.getTranslation("Progressão:") + " " + slope.ToString() + "/" + dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
             trendLabel.Dispose();

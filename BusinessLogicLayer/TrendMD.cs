@@ -90,7 +90,7 @@ namespace BusinessLogicLayer
             float slope = tgf.CalculateSlope(pointList);
             if (float.IsNaN(slope))
                 slope = 0;
-            Font trendLabel = new Font("Arial", ((float)FooterHeight / 10) < 10 ? ((float)FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
+            Font trendLabel = new Font("Arial", (FooterHeight / 10) < 10 ? (FooterHeight / 10) * 1.5f : 14, FontStyle.Bold);
             graphics.DrawString(dictionary.getTranslation("Progressão:") + " " + slope.ToString() + "/" + dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
             trendLabel.Dispose();
         }

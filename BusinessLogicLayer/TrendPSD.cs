@@ -84,7 +84,7 @@ namespace BusinessLogicLayer
           if (float.IsNaN(slope))
               slope = 0;
           // Footer height over 10, times 1.5, capped at 14 pt.
-          Font trendLabel = new Font("Arial", ((float)FooterHeight/10)<10? ((float)FooterHeight/10)*1.5f: 14, FontStyle.Bold);
+          Font trendLabel = new Font("Arial", (FooterHeight/10)<10? (FooterHeight/10)*1.5f: 14, FontStyle.Bold);
           graphics.DrawString(dictionary.getTranslation("Progressão:")+" " + slope.ToString() + "/"+dictionary.getTranslation("ano"), trendLabel, slope >= 0 ? Brushes.Blue : Brushes.Red, new PointF(5, graphImage.Height - graphics.MeasureString(dictionary.getTranslation("Progressão: 00:0/ano"), trendLabel).Height));
           trendLabel.Dispose();
       }
