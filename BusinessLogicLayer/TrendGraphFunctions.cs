@@ -41,11 +41,11 @@ namespace BusinessLogicLayer
         public Single CalculateSlope(List<PointF> points)
         {
             float lastX = points.Max(p => p.X);
-            float nextIndex = lastX + 1;
+            float nextX = lastX + 1;
             float[] regressionParams = CalculateOLS(points);
 
             float lastY = regressionParams[0] + regressionParams[1] * lastX;
-            float nextY = regressionParams[0] + regressionParams[1] * nextIndex;
+            float nextY = regressionParams[0] + regressionParams[1] * nextX;
 
             return (float)Math.Round(nextY - lastY, 2);
         }
