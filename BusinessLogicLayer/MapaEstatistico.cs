@@ -58,16 +58,16 @@ namespace BusinessLogicLayer
                         #region referente ao ponto cego substituição do quadradinho preto pelo bmp repetido
                         // Blind-spot points for each program and eye are drawn blank and forced to
                         // 1.0, so they add nothing to any zone score.
-                        if (dadosExame.Programa == 0 && 
-                               ((dadosExame.Olho == 1 && (counter == 35 || counter == 45))  //OE
-                            || (dadosExame.Olho == 0 && (counter == 30 || counter == 40)))) //OD
+                        if (dadosExame.Programa == Constantes.Central30 && 
+                               ((dadosExame.Olho == (int)OlhoPaciente.Esquerdo && (counter == 35 || counter == 45))  //OE
+                            || (dadosExame.Olho == (int)OlhoPaciente.Direito && (counter == 30 || counter == 40)))) //OD
                         {
                             printBmp = new Bitmap(tamanho.Width, tamanho.Height);
                             GHT.probabilidadeGHT[counter] = 1.0f;
                         }
-                        else if (dadosExame.Programa == 1 && 
-                                    ((dadosExame.Olho == 1 && (counter == 25 || counter == 34)) //OE
-                                 || (dadosExame.Olho == 0 && (counter == 19 || counter == 28)))) //OD
+                        else if (dadosExame.Programa == Constantes.Central24 && 
+                                    ((dadosExame.Olho == (int)OlhoPaciente.Esquerdo && (counter == 25 || counter == 34)) //OE
+                                 || (dadosExame.Olho == (int)OlhoPaciente.Direito && (counter == 19 || counter == 28)))) //OD
                         {
                             printBmp = new Bitmap(tamanho.Width, tamanho.Height);
                             GHT.probabilidadeGHT[counter] = 1.0f;
@@ -218,8 +218,8 @@ namespace BusinessLogicLayer
 
                 // Positions of the 30-2 layout outside the 24-2 field. They differ between eyes
                 // because the two sides of the field swap with the eye.
-                if (this.dadosExame.Programa == 1)
-                     indicesDeAreasNulas = this.dadosExame.Olho == 1 ? new int[]{ 0,1,2,3,4,9,10,17,18,27,37,47,48,57,58,65,66,71,72,73,74,75}
+                if (this.dadosExame.Programa == Constantes.Central24)
+                     indicesDeAreasNulas = this.dadosExame.Olho == (int)OlhoPaciente.Esquerdo ? new int[]{ 0,1,2,3,4,9,10,17,18,27,37,47,48,57,58,65,66,71,72,73,74,75}
                                                                      : new int[]{ 0,1,2,3,4,9,10,17,18,27,28,38,48,57,58,65,66,71,72,73,74,75};
                 else 
                     indicesDeAreasNulas = null;
@@ -240,7 +240,7 @@ namespace BusinessLogicLayer
                 }
 
                 // The base is stored for eye 1. For eye 0, each row is mirrored left to right.
-                if (this.dadosExame.Olho == 0)
+                if (this.dadosExame.Olho == (int)OlhoPaciente.Direito)
                 {
                     basemenor5pp = EspelharLimiaresBase(basemenor5pp.ToArray());
                     basemenor2pp = EspelharLimiaresBase(basemenor2pp.ToArray());

@@ -105,17 +105,17 @@ namespace BusinessLogicLayer.Mapas3D
             // list.
             switch (programa)
             {
-                case 0:
+                case Constantes.Central30:
                     matNull = new int[24] 
                                 { 0,1,2,7,8,9,
                                   10,11,18,19,20,
                                   29,70,79,80,81,88,89,
                                   90,91,92,97,98,99 };
                     break;
-                case 1:
+                case Constantes.Central24:
                     // For program 1 the unused cells depend on the eye; any other eye value leaves
                     // the one-element array holding 0.
-                    if (olho == 1)
+                    if (olho == (int)OlhoPaciente.Esquerdo)
                         matNull = new int[46] 
                                 { 0,1,2,3,4,5,6,
                                   7,8,9,10,11,12,17,
@@ -124,7 +124,7 @@ namespace BusinessLogicLayer.Mapas3D
                                   78,79,80,81,82,87,88,
                                   89,90,91,92,93,94,95,
                                   96,97,98,99};
-                    else if (olho == 0)
+                    else if (olho == (int)OlhoPaciente.Direito)
                         matNull = new int[46]
                                 { 0,1,2,3,4,5,6,
                                   7,8,9,10,11,12,17,
@@ -134,7 +134,7 @@ namespace BusinessLogicLayer.Mapas3D
                                   89,90,91,92,93,94,95,
                                   96,97,98,99};
                     break;
-                case 2:
+                case Constantes.Central10:
                     matNull = new int[32]
                                 {0,1,2,3,6,7,8,9,10,11,
                                  18,19,20,29,30,39,60,69,
