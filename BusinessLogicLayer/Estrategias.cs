@@ -17,7 +17,7 @@ namespace BusinessLogicLayer
     public class Estrategias
     {
         private EvsaliaDictionary dictionary;
-        private Funcoes fn;
+        private Funcoes funcoes;
 
         public Estrategias(EvsaliaDictionary dictionary)
         {
@@ -25,7 +25,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// A null dictionary leaves fn null. VerifyFalseNegative calls fn.EnableFalseNegative when
+        /// A null dictionary leaves funcoes null. VerifyFalseNegative calls funcoes.EnableFalseNegative when
         /// it draws a catch trial, so a dictionary must be loaded before any threshold can finish
         /// with false-negative trials enabled.
         /// </summary>
@@ -33,9 +33,9 @@ namespace BusinessLogicLayer
         {
             this.dictionary = dictionary;
             if (dictionary != null)
-                this.fn = new Funcoes(dictionary);
+                this.funcoes = new Funcoes(dictionary);
             else
-                this.fn = null;
+                this.funcoes = null;
         }
 
         /// <summary>
@@ -1001,43 +1001,43 @@ namespace BusinessLogicLayer
             // point has already been used.
             if (Dados.gTotalFN > 0 && Dados.gExame[Dados.gLin].FN == false)
             {
-                decimal aux1;
-                decimal aux2;
-                decimal aux3;
+                decimal periodo;
+                decimal limiaresConcluidos;
+                decimal posicao;
                 int cont = 0;
 
-                float aux;
+                float intervalo;
 
-                aux = Dados.gMaxLin / Dados.gTotalFN;
+                intervalo = Dados.gMaxLin / Dados.gTotalFN;
 
-                aux1 = (decimal)Math.Floor(aux);
+                periodo = (decimal)Math.Floor(intervalo);
                 // Fluctuation repeats are excluded so the period counts distinct points only.
-                aux2 = Dados.gContIgual - Dados.gContFlutuacao;
-                aux3 = aux2 % aux1;
+                limiaresConcluidos = Dados.gContIgual - Dados.gContFlutuacao;
+                posicao = limiaresConcluidos % periodo;
 
-                Dados.gMatFN[(int)aux3] = (short)Dados.gLin;
+                Dados.gMatFN[(int)posicao] = (short)Dados.gLin;
                 Dados.gExame[Dados.gLin].FN = true;
 
-                if (aux3 == 0)
+                if (posicao == 0)
                 {
                     // A new Random is created on each draw, seeded from the clock.
                     Random rnd = new Random();
-                    bool cont2;
+                    bool sortearDeNovo;
                     do {
-                        aux3 = rnd.Next((int)aux1); //Sorteando um ponto para descarta-lo 
-                        Dados.gPontoFN = Dados.gMatFN[(int)aux3];  //Realizando o cálculo inverso para encontrar o id do ponto da matriz do exame
+                        posicao = rnd.Next((int)periodo); //Sorteando um ponto para descarta-lo 
+                        Dados.gPontoFN = Dados.gMatFN[(int)posicao];  //Realizando o cálculo inverso para encontrar o id do ponto da matriz do exame
                         cont++;
                         // The draw repeats while the chosen point has no seen level above 0, its
                         // attenuation is not 0, no false positive is pending, and fewer draws than
                         // the gMatFN length have been made. The length bound ends the loop even
                         // when no stored point meets the conditions.
-                        cont2 = ((Dados.gExame[Dados.gPontoFN].UltAtenVista <= 0) &&
+                        sortearDeNovo = ((Dados.gExame[Dados.gPontoFN].UltAtenVista <= 0) &&
                             (cont < Dados.gMatFN.Count()) &&
                             (Dados.gExame[Dados.gPontoFN].Atenuacao != 0) &&
                             !Dados.gFalsePositive);
-                    } while(cont2);
+                    } while(sortearDeNovo);
 
-                    this.fn.EnableFalseNegative();
+                    this.funcoes.EnableFalseNegative();
                 }
             }
         } // fim VerifyFalseNegative
