@@ -262,8 +262,8 @@ namespace BusinessLogicLayer
                                         matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
                                         // 40 is the upper bound used for attenuation throughout
                                         // this class.
-                                        if (matExame[idPto].Atenuacao >= 40)
-                                            matExame[idPto].Atenuacao = 40;
+                                        if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                            matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                         matExame[idPto].Status = '-';
                                         c = 0;
@@ -272,8 +272,8 @@ namespace BusinessLogicLayer
                                 else
                                 {
                                     matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                    if (matExame[idPto].Atenuacao >= 40)
-                                        matExame[idPto].Atenuacao = 40;
+                                    if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                        matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                     matExame[idPto].Status = '-';
                                     c = 0;
@@ -315,10 +315,10 @@ namespace BusinessLogicLayer
                             // The first result is stored, but gContFlutuacao is not incremented.
                             // Only the repeats are counted, so the catch-trial schedule still
                             // counts the first result as a regular threshold.
-                            if (Dados.DadosExame.Estrategia == 2)
+                            if (Dados.DadosExame.Estrategia == Constantes.Advanced)
                                 matExame[idPto].Atenuacao = 20;
-                            else if (Dados.DadosExame.Estrategia == 0 ||
-                                Dados.DadosExame.Estrategia == 1)
+                            else if (Dados.DadosExame.Estrategia == Constantes.FullThrs ||
+                                Dados.DadosExame.Estrategia == Constantes.FastThrs)
                                 matExame[idPto].Atenuacao = matExame[idPto].Lim1 - 3;
                             break;
                         case 1:
@@ -329,13 +329,13 @@ namespace BusinessLogicLayer
                             // and 0.
                             if (matExame[idPto].NumLimOK < matExame[idPto].TotalLim)
                             {
-                                if (Dados.DadosExame.Estrategia == 2)
+                                if (Dados.DadosExame.Estrategia == Constantes.Advanced)
                                 {
                                     matExame[idPto].primeiro = true;
                                     matExame[idPto].Atenuacao = 20;
                                     matExame[idPto].Status = 'L';
                                 }
-                                else if (Dados.DadosExame.Estrategia == 0)
+                                else if (Dados.DadosExame.Estrategia == Constantes.FullThrs)
                                 {
                                     matExame[idPto].primeiro = true;
                                     matExame[idPto].Atenuacao = matExame[idPto].Lim2 - 3;
@@ -438,12 +438,12 @@ namespace BusinessLogicLayer
                             matExame[idPto].NCruzou = 0;
                             // The first hit starts an upward staircase, with 40 as the assumed
                             // upper bracket until a miss is seen.
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             matExame[idPto].Delta = 3;
 
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                            if (matExame[idPto].Atenuacao >= 40)
-                                matExame[idPto].Atenuacao = 40;
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
 
                             matExame[idPto].Status = '-';
                             c = 0;
@@ -456,19 +456,19 @@ namespace BusinessLogicLayer
                                 matExame[idPto].Atenuacao = (int)Math.Round((double)((matExame[idPto].UltAtenNaoVista + matExame[idPto].UltAtenVista) / 2));
                                 c = 1;
                             }
-                            else if (matExame[idPto].UltAtenVista >= 40)
+                            else if (matExame[idPto].UltAtenVista >= Constantes.dbMax)
                             {
                                 // Seen at the 40 dB maximum: there is no higher level, so the point
                                 // finishes at 40.
                                 matExame[idPto].Status = '=';
-                                matExame[idPto].Atenuacao = 40;
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
                                 c = 1;
                             }
                             else
                             {
                                 matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                if (matExame[idPto].Atenuacao >= 40)
-                                    matExame[idPto].Atenuacao = 40;
+                                if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                    matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                 matExame[idPto].Status = '-';
                                 c = 0;
@@ -592,12 +592,12 @@ namespace BusinessLogicLayer
                             matExame[idPto].NCruzou = 0;
                             // Until a miss is recorded, the unseen bracket is taken as the 40 dB
                             // maximum, so an early stop still averages against a defined value.
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             matExame[idPto].Delta = 6;
 
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                            if (matExame[idPto].Atenuacao >= 40)
-                                matExame[idPto].Atenuacao = 40;
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
 
                             matExame[idPto].Status = '-';
                             c = 0;
@@ -620,14 +620,14 @@ namespace BusinessLogicLayer
                                 else
                                 {
                                     matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                    if (matExame[idPto].Atenuacao >= 40)
-                                        matExame[idPto].Atenuacao = 40;
+                                    if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                        matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                     matExame[idPto].Status = '-';
                                     c = 0;
                                 }
                             }
-                            else if (matExame[idPto].UltAtenVista >= 40)
+                            else if (matExame[idPto].UltAtenVista >= Constantes.dbMax)
                             {
                                 // The early stop: seen at the 40 dB maximum, the point finishes
                                 // averaged against the unseen bracket.
@@ -638,8 +638,8 @@ namespace BusinessLogicLayer
                             else
                             {
                                 matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                if (matExame[idPto].Atenuacao >= 40)
-                                    matExame[idPto].Atenuacao = 40;
+                                if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                    matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                 matExame[idPto].Status = '-';
                                 c = 0;
@@ -951,9 +951,9 @@ namespace BusinessLogicLayer
                     case 2: //Atenuaçao aumenta
                         {
                             // Values of 40 or more are set to 40 and finish without the +2 step.
-                            if (matExame[idPto].Atenuacao >= 40)
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
                             {
-                                matExame[idPto].Atenuacao = 40;
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
                                 matExame[idPto].Status = '=';
                                 c = 1;
                             }
@@ -1184,7 +1184,7 @@ namespace BusinessLogicLayer
                         {
                             matExame[idPto].primeiro = false;
                             matExame[idPto].NCruzou = 0;
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             delta = (matExame[idPto].UltAtenNaoVista - matExame[idPto].UltAtenVista) / 2;
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + delta;
                             matExame[idPto].Status = '-';
