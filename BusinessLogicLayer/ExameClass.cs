@@ -62,7 +62,6 @@ namespace BusinessLogicLayer
 
         public ExameClass()
         {
-            ExameDataClass erer = new ExameDataClass();
         }
 
         /// <summary>
@@ -508,22 +507,20 @@ namespace BusinessLogicLayer
             exame.TipoFixacao = exameDataClass.TipoFixacao;
             exame.LimiarFoveal = exameDataClass.LimiarFoveal;
             exame.Acuidade = exameDataClass.Acuidade;
-            // Explicit casts let the numeric columns land in the double properties whatever
-            // numeric type the data class exposes.
-            exame.RxEsf = (double)exameDataClass.RxEsf;
-            exame.RxCil = (double)exameDataClass.RxCil;
-            exame.RxEixo = (double)exameDataClass.RxEixo;
-            exame.DiamPup = (double)exameDataClass.DiamPup;
+            exame.RxEsf = exameDataClass.RxEsf;
+            exame.RxCil = exameDataClass.RxCil;
+            exame.RxEixo = exameDataClass.RxEixo;
+            exame.DiamPup = exameDataClass.DiamPup;
             exame.Duracao = exameDataClass.Duracao;
             exame.PF = exameDataClass.PF;
             exame.FN = exameDataClass.FN;
             exame.FP = exameDataClass.FP;
             exame.TotalPonto = exameDataClass.TotalPonto;
             exame.Flutuacao = exameDataClass.Flutuacao;
-            exame.MD = (double)exameDataClass.MD;
-            exame.PSD = (double)exameDataClass.PSD;
-            exame.SF = (double)exameDataClass.SF;
-            exame.CPSD = (double)exameDataClass.CPSD;
+            exame.MD = exameDataClass.MD;
+            exame.PSD = exameDataClass.PSD;
+            exame.SF = exameDataClass.SF;
+            exame.CPSD = exameDataClass.CPSD;
             exame.GHT = exameDataClass.GHT;
             exame.Background = exameDataClass.Background;
             // FileXYZ, Observacao and Diagnostico come back in binary form and are decoded by the
