@@ -21,7 +21,6 @@ namespace BusinessLogicLayer
         
         public DadosClinicaClass()
         {
-           DataAccessLayer.DadosClinicaDataClass ClsDadosClinica = new DadosClinicaDataClass();
         }
 
         ~DadosClinicaClass()

@@ -24,7 +24,6 @@ namespace BusinessLogicLayer
         private PacienteDataClass DPaciente = new PacienteDataClass();
         public PacienteClass()
         {
-            PacienteDataClass PDC = new PacienteDataClass();
         }
 
         ~PacienteClass()

@@ -19,7 +19,6 @@ namespace BusinessLogicLayer
         #region INIT
         public PertenceClass()
         {
-            DataAccessLayer.PertenceDataClass DPertence = new DataAccessLayer.PertenceDataClass();
         }
 
         ~PertenceClass()
