@@ -478,7 +478,7 @@ namespace BusinessLogicLayer
             }
 
             int cont = 0;
-            String holder;
+            String xy;
 
             StreamReader sr = new StreamReader(coordenadasXY); //cordenadaXY lê do exame manolereference valores de x e y 
             StreamWriter sw = new StreamWriter(txtReturn);
@@ -486,19 +486,19 @@ namespace BusinessLogicLayer
 
             while (cont < vetorExame.Length)
             {
-                holder = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY
-                int x = Convert.ToInt32(holder.Split('%')[0]);
-                int y = Convert.ToInt32(holder.Split('%')[1]);
+                xy = sr.ReadLine();// lê do exameXY; o bd normalreference não possui XY
+                int x = Convert.ToInt32(xy.Split('%')[0]);
+                int y = Convert.ToInt32(xy.Split('%')[1]);
                 // The blind-spot box is open on every side. With blind_p 11 and blind_q -5 it
                 // covers x 12 to 16 and y -4 to 4.
                 if (x > blind_p && x < (blind_p + 6) && y > blind_q && y < (blind_q + 10))//4,10 POSICOES DE COLUNA
                 {
                     // Points inside the box are written with -100 in place of a deviation.
-                    sw.WriteLine(holder + "%-100");
+                    sw.WriteLine(xy + "%-100");
                 }
                 else
                 {
-                    sw.WriteLine(holder + "%" + Convert.ToString(vetorExame[cont] - vetorBDTotal[cont]));
+                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont] - vetorBDTotal[cont]));
                 }
                 cont++;
             }
@@ -617,7 +617,7 @@ namespace BusinessLogicLayer
             string txtReturn = "difExame.txt";
             int pos = 0;
             // Blind-spot points of the 54-point grid, left out of the ranking as in ObtemSetimoPositivo.
-            string j = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
+            string pontos_para_remover = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
             short[] vetorExame = NGetLimiar1(exame);  // vetorExame recebe o exame com colunas válidas
             NLoadNormalRef(idade, corEstimulo); //Arquivo recebe os valores do banco NormalRef
             string crit;
@@ -645,7 +645,7 @@ namespace BusinessLogicLayer
 
             for (int i = 0; i < vetorExame.Length; i++)
             {
-                if (j.IndexOf("%" + i.ToString() + "%") == -1)
+                if (pontos_para_remover.IndexOf("%" + i.ToString() + "%") == -1)
                 {
                     vetorReduzido[pos] = Convert.ToInt16(vetorExame[i] - vetorNormal[i]);
                     pos++;
@@ -738,13 +738,13 @@ namespace BusinessLogicLayer
 
 
             // Blind-spot points of the 54-point grid, left out of the ranking as in ObtemSetimoPositivo.
-            string pPossiveis = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
+            string pontos_para_remover = olho == (int)OlhoPaciente.Direito ? "%19%28%" : "%25%34%";
        
             short[] vetorReduzido = new short[vetorExame.Length - 2];
 
             for (int j = 0; j < vetorExame.Length; j++)
             {
-                if (pPossiveis.IndexOf("%" + j.ToString() + "%") == -1)
+                if (pontos_para_remover.IndexOf("%" + j.ToString() + "%") == -1)
                 {
                     vetorReduzido[pos] = Convert.ToInt16(vetorExame[j] - vetorNormal[j]);
                     pos++;
@@ -754,13 +754,13 @@ namespace BusinessLogicLayer
             BubbleSort(vetorReduzido, vetorReduzido.Length);
             //ordena reduzioda para pegar 6 pontos positivos iguais
             int cont = 1;
-            int aux = vetorReduzido[vetorReduzido.Length - 1];
+            int holder = vetorReduzido[vetorReduzido.Length - 1];
 
             for (int i = vetorReduzido.Length - 1; i >= 0; i--)
             {
-                if (vetorReduzido[i] != aux)
+                if (vetorReduzido[i] != holder)
                 {
-                    aux = vetorReduzido[i];
+                    holder = vetorReduzido[i];
                     cont++;
                     if (cont == 7)
                     {
@@ -785,7 +785,7 @@ namespace BusinessLogicLayer
                 }
                 else
                 {
-                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2] - aux));
+                    sw.WriteLine(xy + "%" + Convert.ToString(vetorExame[cont2] - vetorNormal[cont2] - holder));
                 }
                 cont2++;
             }
