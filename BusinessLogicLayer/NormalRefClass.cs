@@ -75,17 +75,17 @@ namespace BusinessLogicLayer
             short[] vetorTotal = DNormalRef.NLoadNormalRef(idade,corEstimulo);
 
             // Eye 0 gets the stored values flipped left to right, row by row.
-            if (Dados.DadosExame.Olho == 0)
+            if (Dados.DadosExame.Olho == (int)OlhoPaciente.Direito)
                 vetorTotal = EspelharLimiaresBase(vetorTotal);
 
             // Program 0 keeps the whole vector and program 1 drops the 22 positions listed in
             // ReduzBase24. Any other value leaves Arquivo as the previous load set it.
             switch (Dados.DadosExame.Programa)
             {
-                case 0:
+                case (int)TipoPrograma.Programa30_2:
                     Arquivo = vetorTotal;
                     break;
-                case 1:
+                case (int)TipoPrograma.Programa24_2:
                     Arquivo = ReduzBase24(vetorTotal);
                     break;
             }
