@@ -304,23 +304,23 @@ namespace BusinessLogicLayer
         //Método soma da probabilidade dos limiares*
         public int SomatoriaProbabilidadeLimiaresPaciente(int[] area)
         {
-            int vetord = 0;
+            int pontuacao = 0;
             int total = 0;
             for (int i = 0; i < area.Length; i++)
             {                                                      //para cada ponto dessa área, pega-se sua probabilidade e soma
                 // The float comparisons match the exact band values written by DesenharMapa: 1.0,
                 // 0.05, 0.02, 0.01 and 0.005.
                 if (probabilidadeGHT[area[i]] >= 1.0f)
-                    vetord = 0;
+                    pontuacao = 0;
                 else if (probabilidadeGHT[area[i]] >= 0.05f)
-                    vetord = 2;
+                    pontuacao = 2;
                 else if (probabilidadeGHT[area[i]] >= 0.02f)
-                    vetord = 5;
+                    pontuacao = 5;
                 else if (probabilidadeGHT[area[i]] >= 0.01f)
-                    vetord = 5 * Math.Abs(desvioPadrao[area[i]]);
+                    pontuacao = 5 * Math.Abs(desvioPadrao[area[i]]);
                 else
-                    vetord = 10 * Math.Abs(desvioPadrao[area[i]]);
-                total += vetord;
+                    pontuacao = 10 * Math.Abs(desvioPadrao[area[i]]);
+                total += pontuacao;
             }
             return total;
         }
