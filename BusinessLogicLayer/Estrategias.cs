@@ -17,7 +17,7 @@ namespace BusinessLogicLayer
     public class Estrategias
     {
         private EvsaliaDictionary dictionary;
-        private Funcoes fn;
+        private Funcoes funcoes;
 
         public Estrategias(EvsaliaDictionary dictionary)
         {
@@ -25,7 +25,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// A null dictionary leaves fn null. VerifyFalseNegative calls fn.EnableFalseNegative when
+        /// A null dictionary leaves funcoes null. VerifyFalseNegative calls funcoes.EnableFalseNegative when
         /// it draws a catch trial, so a dictionary must be loaded before any threshold can finish
         /// with false-negative trials enabled.
         /// </summary>
@@ -33,9 +33,9 @@ namespace BusinessLogicLayer
         {
             this.dictionary = dictionary;
             if (dictionary != null)
-                this.fn = new Funcoes(dictionary);
+                this.funcoes = new Funcoes(dictionary);
             else
-                this.fn = null;
+                this.funcoes = null;
         }
 
         /// <summary>
@@ -262,8 +262,8 @@ namespace BusinessLogicLayer
                                         matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
                                         // 40 is the upper bound used for attenuation throughout
                                         // this class.
-                                        if (matExame[idPto].Atenuacao >= 40)
-                                            matExame[idPto].Atenuacao = 40;
+                                        if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                            matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                         matExame[idPto].Status = '-';
                                         c = 0;
@@ -272,8 +272,8 @@ namespace BusinessLogicLayer
                                 else
                                 {
                                     matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                    if (matExame[idPto].Atenuacao >= 40)
-                                        matExame[idPto].Atenuacao = 40;
+                                    if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                        matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                     matExame[idPto].Status = '-';
                                     c = 0;
@@ -315,10 +315,10 @@ namespace BusinessLogicLayer
                             // The first result is stored, but gContFlutuacao is not incremented.
                             // Only the repeats are counted, so the catch-trial schedule still
                             // counts the first result as a regular threshold.
-                            if (Dados.DadosExame.Estrategia == 2)
+                            if (Dados.DadosExame.Estrategia == Constantes.Advanced)
                                 matExame[idPto].Atenuacao = 20;
-                            else if (Dados.DadosExame.Estrategia == 0 ||
-                                Dados.DadosExame.Estrategia == 1)
+                            else if (Dados.DadosExame.Estrategia == Constantes.FullThrs ||
+                                Dados.DadosExame.Estrategia == Constantes.FastThrs)
                                 matExame[idPto].Atenuacao = matExame[idPto].Lim1 - 3;
                             break;
                         case 1:
@@ -329,13 +329,13 @@ namespace BusinessLogicLayer
                             // and 0.
                             if (matExame[idPto].NumLimOK < matExame[idPto].TotalLim)
                             {
-                                if (Dados.DadosExame.Estrategia == 2)
+                                if (Dados.DadosExame.Estrategia == Constantes.Advanced)
                                 {
                                     matExame[idPto].primeiro = true;
                                     matExame[idPto].Atenuacao = 20;
                                     matExame[idPto].Status = 'L';
                                 }
-                                else if (Dados.DadosExame.Estrategia == 0)
+                                else if (Dados.DadosExame.Estrategia == Constantes.FullThrs)
                                 {
                                     matExame[idPto].primeiro = true;
                                     matExame[idPto].Atenuacao = matExame[idPto].Lim2 - 3;
@@ -438,12 +438,12 @@ namespace BusinessLogicLayer
                             matExame[idPto].NCruzou = 0;
                             // The first hit starts an upward staircase, with 40 as the assumed
                             // upper bracket until a miss is seen.
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             matExame[idPto].Delta = 3;
 
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                            if (matExame[idPto].Atenuacao >= 40)
-                                matExame[idPto].Atenuacao = 40;
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
 
                             matExame[idPto].Status = '-';
                             c = 0;
@@ -456,19 +456,19 @@ namespace BusinessLogicLayer
                                 matExame[idPto].Atenuacao = (int)Math.Round((double)((matExame[idPto].UltAtenNaoVista + matExame[idPto].UltAtenVista) / 2));
                                 c = 1;
                             }
-                            else if (matExame[idPto].UltAtenVista >= 40)
+                            else if (matExame[idPto].UltAtenVista >= Constantes.dbMax)
                             {
                                 // Seen at the 40 dB maximum: there is no higher level, so the point
                                 // finishes at 40.
                                 matExame[idPto].Status = '=';
-                                matExame[idPto].Atenuacao = 40;
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
                                 c = 1;
                             }
                             else
                             {
                                 matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                if (matExame[idPto].Atenuacao >= 40)
-                                    matExame[idPto].Atenuacao = 40;
+                                if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                    matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                 matExame[idPto].Status = '-';
                                 c = 0;
@@ -592,12 +592,12 @@ namespace BusinessLogicLayer
                             matExame[idPto].NCruzou = 0;
                             // Until a miss is recorded, the unseen bracket is taken as the 40 dB
                             // maximum, so an early stop still averages against a defined value.
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             matExame[idPto].Delta = 6;
 
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                            if (matExame[idPto].Atenuacao >= 40)
-                                matExame[idPto].Atenuacao = 40;
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
 
                             matExame[idPto].Status = '-';
                             c = 0;
@@ -620,14 +620,14 @@ namespace BusinessLogicLayer
                                 else
                                 {
                                     matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                    if (matExame[idPto].Atenuacao >= 40)
-                                        matExame[idPto].Atenuacao = 40;
+                                    if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                        matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                     matExame[idPto].Status = '-';
                                     c = 0;
                                 }
                             }
-                            else if (matExame[idPto].UltAtenVista >= 40)
+                            else if (matExame[idPto].UltAtenVista >= Constantes.dbMax)
                             {
                                 // The early stop: seen at the 40 dB maximum, the point finishes
                                 // averaged against the unseen bracket.
@@ -638,8 +638,8 @@ namespace BusinessLogicLayer
                             else
                             {
                                 matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + matExame[idPto].Delta;
-                                if (matExame[idPto].Atenuacao >= 40)
-                                    matExame[idPto].Atenuacao = 40;
+                                if (matExame[idPto].Atenuacao >= Constantes.dbMax)
+                                    matExame[idPto].Atenuacao = Constantes.dbMax;
 
                                 matExame[idPto].Status = '-';
                                 c = 0;
@@ -951,9 +951,9 @@ namespace BusinessLogicLayer
                     case 2: //Atenuaçao aumenta
                         {
                             // Values of 40 or more are set to 40 and finish without the +2 step.
-                            if (matExame[idPto].Atenuacao >= 40)
+                            if (matExame[idPto].Atenuacao >= Constantes.dbMax)
                             {
-                                matExame[idPto].Atenuacao = 40;
+                                matExame[idPto].Atenuacao = Constantes.dbMax;
                                 matExame[idPto].Status = '=';
                                 c = 1;
                             }
@@ -1001,43 +1001,43 @@ namespace BusinessLogicLayer
             // point has already been used.
             if (Dados.gTotalFN > 0 && Dados.gExame[Dados.gLin].FN == false)
             {
-                decimal aux1;
-                decimal aux2;
-                decimal aux3;
+                decimal periodo;
+                decimal limiaresConcluidos;
+                decimal posicao;
                 int cont = 0;
 
-                float aux;
+                float intervalo;
 
-                aux = Dados.gMaxLin / Dados.gTotalFN;
+                intervalo = Dados.gMaxLin / Dados.gTotalFN;
 
-                aux1 = (decimal)Math.Floor(aux);
+                periodo = (decimal)Math.Floor(intervalo);
                 // Fluctuation repeats are excluded so the period counts distinct points only.
-                aux2 = Dados.gContIgual - Dados.gContFlutuacao;
-                aux3 = aux2 % aux1;
+                limiaresConcluidos = Dados.gContIgual - Dados.gContFlutuacao;
+                posicao = limiaresConcluidos % periodo;
 
-                Dados.gMatFN[(int)aux3] = (short)Dados.gLin;
+                Dados.gMatFN[(int)posicao] = (short)Dados.gLin;
                 Dados.gExame[Dados.gLin].FN = true;
 
-                if (aux3 == 0)
+                if (posicao == 0)
                 {
                     // A new Random is created on each draw, seeded from the clock.
                     Random rnd = new Random();
-                    bool cont2;
+                    bool sortearDeNovo;
                     do {
-                        aux3 = rnd.Next((int)aux1); //Sorteando um ponto para descarta-lo 
-                        Dados.gPontoFN = Dados.gMatFN[(int)aux3];  //Realizando o cálculo inverso para encontrar o id do ponto da matriz do exame
+                        posicao = rnd.Next((int)periodo); //Sorteando um ponto para descarta-lo 
+                        Dados.gPontoFN = Dados.gMatFN[(int)posicao];  //Realizando o cálculo inverso para encontrar o id do ponto da matriz do exame
                         cont++;
                         // The draw repeats while the chosen point has no seen level above 0, its
                         // attenuation is not 0, no false positive is pending, and fewer draws than
                         // the gMatFN length have been made. The length bound ends the loop even
                         // when no stored point meets the conditions.
-                        cont2 = ((Dados.gExame[Dados.gPontoFN].UltAtenVista <= 0) &&
+                        sortearDeNovo = ((Dados.gExame[Dados.gPontoFN].UltAtenVista <= 0) &&
                             (cont < Dados.gMatFN.Count()) &&
                             (Dados.gExame[Dados.gPontoFN].Atenuacao != 0) &&
                             !Dados.gFalsePositive);
-                    } while(cont2);
+                    } while(sortearDeNovo);
 
-                    this.fn.EnableFalseNegative();
+                    this.funcoes.EnableFalseNegative();
                 }
             }
         } // fim VerifyFalseNegative
@@ -1184,7 +1184,7 @@ namespace BusinessLogicLayer
                         {
                             matExame[idPto].primeiro = false;
                             matExame[idPto].NCruzou = 0;
-                            matExame[idPto].UltAtenNaoVista = 40;
+                            matExame[idPto].UltAtenNaoVista = Constantes.dbMax;
                             delta = (matExame[idPto].UltAtenNaoVista - matExame[idPto].UltAtenVista) / 2;
                             matExame[idPto].Atenuacao = matExame[idPto].Atenuacao + delta;
                             matExame[idPto].Status = '-';
