@@ -679,7 +679,7 @@ namespace BusinessLogicLayer
         {
             byte c = 0;
             float aten = 0;
-            int aten1, aten2, aten3, aten4, atencao = 0;
+            int idPto1, idPto2, idPto3, idPto4, atenuacao = 0;
             int mt;  //matriz topográfica
             int pt; //posição na matriz topografica
             // MatTop selects the group in mattop and PtMatTop the position of this point in it.
@@ -702,80 +702,80 @@ namespace BusinessLogicLayer
                                     // Math.Round uses banker's rounding by default, so a value
                                     // ending in .5 goes to the even integer. For example, 20.5
                                     // becomes 20 and 21.5 becomes 22.
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao + (float)(matExame[aten2].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao + (float)(matExame[idPto2].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao + (float)(matExame[aten3].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao + (float)(matExame[idPto3].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao + (float)(matExame[aten4].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao + (float)(matExame[idPto4].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '-';
-                                    matExame[aten2].Status = '-';
-                                    matExame[aten3].Status = '-';
-                                    matExame[aten4].Status = '-';
+                                    matExame[idPto2].Status = '-';
+                                    matExame[idPto3].Status = '-';
+                                    matExame[idPto4].Status = '-';
                                     break;
 
                                 case 2:
                                     aten = matExame[idPto].Atenuacao + (float)(matExame[idPto].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao + (float)(matExame[aten1].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao + (float)(matExame[idPto1].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao + (float)(matExame[aten3].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao + (float)(matExame[idPto3].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao + (float)(matExame[aten4].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao + (float)(matExame[idPto4].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '-';
-                                    matExame[aten1].Status = '-';
-                                    matExame[aten3].Status = '-';
-                                    matExame[aten4].Status = '-';
+                                    matExame[idPto1].Status = '-';
+                                    matExame[idPto3].Status = '-';
+                                    matExame[idPto4].Status = '-';
                                     break;
 
                                 case 3:
                                     aten = matExame[idPto].Atenuacao + (float)(matExame[idPto].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao + (float)(matExame[aten2].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao + (float)(matExame[idPto2].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao + (float)(matExame[aten1].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao + (float)(matExame[idPto1].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao + (float)(matExame[aten4].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao + (float)(matExame[idPto4].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '-';
-                                    matExame[aten2].Status = '-';
-                                    matExame[aten1].Status = '-';
-                                    matExame[aten4].Status = '-';
+                                    matExame[idPto2].Status = '-';
+                                    matExame[idPto1].Status = '-';
+                                    matExame[idPto4].Status = '-';
                                     break;
 
                                 case 4:
@@ -783,27 +783,27 @@ namespace BusinessLogicLayer
                                     // example, limiarBaseRef 32 gives 32 × 0.0625 − 1 = 1 dB up
                                     // instead of 2.
                                     aten = matExame[idPto].Atenuacao + (float)(matExame[idPto].limiarBaseRef * 0.0625) - 1;
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao + (float)(matExame[aten2].limiarBaseRef * 0.0625) - 1;
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao + (float)(matExame[idPto2].limiarBaseRef * 0.0625) - 1;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao + (float)(matExame[aten3].limiarBaseRef * 0.0625) - 1;
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao + (float)(matExame[idPto3].limiarBaseRef * 0.0625) - 1;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao + (float)(matExame[aten1].limiarBaseRef * 0.0625) - 1;
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao + (float)(matExame[idPto1].limiarBaseRef * 0.0625) - 1;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    matExame[aten1].Status = '-';
-                                    matExame[aten2].Status = '-';
-                                    matExame[aten3].Status = '-';
+                                    matExame[idPto1].Status = '-';
+                                    matExame[idPto2].Status = '-';
+                                    matExame[idPto3].Status = '-';
                                     matExame[idPto].Status = '-';
                                     break;
                             }
@@ -816,105 +816,105 @@ namespace BusinessLogicLayer
                             {
                                 case 1:
                                     aten = matExame[idPto].Atenuacao - (float)(matExame[idPto].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao - (float)(matExame[aten2].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao - (float)(matExame[idPto2].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao - (float)(matExame[aten3].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao - (float)(matExame[idPto3].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao - (float)(matExame[aten4].limiarBaseRef * 0.25);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao - (float)(matExame[idPto4].limiarBaseRef * 0.25);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '+';
-                                    matExame[aten2].Status = '+';
-                                    matExame[aten3].Status = '+';
-                                    matExame[aten4].Status = '+';
+                                    matExame[idPto2].Status = '+';
+                                    matExame[idPto3].Status = '+';
+                                    matExame[idPto4].Status = '+';
                                     break;
 
                                 case 2:
                                     aten = matExame[idPto].Atenuacao - (float)(matExame[idPto].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao - (float)(matExame[aten1].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao - (float)(matExame[idPto1].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao - (float)(matExame[aten3].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao - (float)(matExame[idPto3].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao - (float)(matExame[aten4].limiarBaseRef * 0.1875);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao - (float)(matExame[idPto4].limiarBaseRef * 0.1875);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '+';
-                                    matExame[aten1].Status = '+';
-                                    matExame[aten3].Status = '+';
-                                    matExame[aten4].Status = '+';
+                                    matExame[idPto1].Status = '+';
+                                    matExame[idPto3].Status = '+';
+                                    matExame[idPto4].Status = '+';
                                     break;
 
                                 case 3:
                                     aten = matExame[idPto].Atenuacao - (float)(matExame[idPto].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao - (float)(matExame[aten2].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao - (float)(matExame[idPto2].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao - (float)(matExame[aten1].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao - (float)(matExame[idPto1].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    aten4 = mattop[mt].p4;
-                                    aten = matExame[aten4].Atenuacao - (float)(matExame[aten4].limiarBaseRef * 0.125);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten4].Atenuacao = atencao;
+                                    idPto4 = mattop[mt].p4;
+                                    aten = matExame[idPto4].Atenuacao - (float)(matExame[idPto4].limiarBaseRef * 0.125);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto4].Atenuacao = atenuacao;
 
                                     matExame[idPto].Status = '+';
-                                    matExame[aten2].Status = '+';
-                                    matExame[aten1].Status = '+';
-                                    matExame[aten4].Status = '+';
+                                    matExame[idPto2].Status = '+';
+                                    matExame[idPto1].Status = '+';
+                                    matExame[idPto4].Status = '+';
                                     break;
 
                                 case 4:
                                     aten = matExame[idPto].Atenuacao - (float)(matExame[idPto].limiarBaseRef * 0.0625);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[idPto].Atenuacao = atencao;
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto].Atenuacao = atenuacao;
 
-                                    aten2 = mattop[mt].p2;
-                                    aten = matExame[aten2].Atenuacao - (float)(matExame[aten2].limiarBaseRef * 0.0625);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten2].Atenuacao = atencao;
+                                    idPto2 = mattop[mt].p2;
+                                    aten = matExame[idPto2].Atenuacao - (float)(matExame[idPto2].limiarBaseRef * 0.0625);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto2].Atenuacao = atenuacao;
 
-                                    aten3 = mattop[mt].p3;
-                                    aten = matExame[aten3].Atenuacao - (float)(matExame[aten3].limiarBaseRef * 0.0625);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten3].Atenuacao = atencao;
+                                    idPto3 = mattop[mt].p3;
+                                    aten = matExame[idPto3].Atenuacao - (float)(matExame[idPto3].limiarBaseRef * 0.0625);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto3].Atenuacao = atenuacao;
 
-                                    aten1 = mattop[mt].p1;
-                                    aten = matExame[aten1].Atenuacao - (float)(matExame[aten1].limiarBaseRef * 0.0625);
-                                    atencao = (int)Math.Round(aten);
-                                    matExame[aten1].Atenuacao = atencao;
+                                    idPto1 = mattop[mt].p1;
+                                    aten = matExame[idPto1].Atenuacao - (float)(matExame[idPto1].limiarBaseRef * 0.0625);
+                                    atenuacao = (int)Math.Round(aten);
+                                    matExame[idPto1].Atenuacao = atenuacao;
 
-                                    matExame[aten1].Status = '+';
-                                    matExame[aten2].Status = '+';
-                                    matExame[aten3].Status = '+';
+                                    matExame[idPto1].Status = '+';
+                                    matExame[idPto2].Status = '+';
+                                    matExame[idPto3].Status = '+';
                                     matExame[idPto].Status = '+';
                                     break;
                             }
