@@ -57,7 +57,7 @@ namespace BusinessLogicLayer
         private void AtribuiIndicesDasAreas()
         {
 
-            if (Dados.DadosExame.Programa == 0)  //24-2
+            if (Dados.DadosExame.Programa == Constantes.Central30)
             {
                 switch (Dados.DadosExame.Olho)
                 {
@@ -117,7 +117,7 @@ namespace BusinessLogicLayer
                         break;
                 }
             }
-            else if (Dados.DadosExame.Programa == 1) //30-2
+            else if (Dados.DadosExame.Programa == Constantes.Central24)
             {
                 switch (Dados.DadosExame.Olho)
                 {
